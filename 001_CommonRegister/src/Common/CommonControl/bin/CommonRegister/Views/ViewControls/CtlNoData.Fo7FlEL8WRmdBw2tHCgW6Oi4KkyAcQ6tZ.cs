@@ -1,0 +1,17 @@
+namespace CommonRegister.Views.ViewControls
+{
+    public partial class CtlNoData : ViewControlBase
+    {
+        public System.Action ActionRefresh;
+
+        private void Button_Click(object sender, System.Windows.RoutedEventArgs e)
+        {
+            System.Action refresh = ActionRefresh;
+            if (refresh == null)
+            {
+                return;
+            }
+            refresh();
+        }
+    }
+}

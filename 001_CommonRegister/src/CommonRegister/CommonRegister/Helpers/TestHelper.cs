@@ -1,0 +1,14 @@
+using CommonRegister.HelpersInternal;
+using System.Runtime.CompilerServices;
+
+namespace CommonRegister.Helpers
+{
+    public class TestHelper
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static string GetDecryptString(string orginstr)
+        {
+            return ConvertHelper.Decrypt(orginstr);
+        }
+    }
+}

@@ -1,0 +1,27 @@
+using CommonRegister.Helpers;
+using CommonRegister.HelpersInternal;
+using System.Windows;
+using System.Windows.Controls;
+namespace CommonRegister.Views
+{
+    public class DialogNormal : DialogBase
+    {
+        private void DialogNormal_Loaded(object sender, RoutedEventArgs e)
+        {
+            if (ResourceDictionaryHelper.IsArabel)
+            {
+                FlowDirection = FlowDirection.RightToLeft;
+            }
+            else
+            {
+                FlowDirection = FlowDirection.LeftToRight;
+            }
+        }
+
+        private void DialogNormal_SizeChanged(object sender, SizeChangedEventArgs e)
+        {
+            Grid childElement = ViewHelper.GetChildElement<Grid>(this, (string)vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(25262));
+            ClipCornerRadius(childElement);
+        }
+    }
+}

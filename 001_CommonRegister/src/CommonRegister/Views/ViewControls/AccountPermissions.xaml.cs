@@ -1,0 +1,66 @@
+using System.Windows;
+using System.Windows.Controls;
+using CommonRegister.Helpers;
+using CommonRegister.ViewModels.NewRegister;
+using CommonRegister.Models.HttpJsons;
+using CommonRegister.Models;
+using CommonRegister.Enums;
+
+namespace CommonRegister.Views.ViewControls
+{
+    /// <summary>
+    /// AccountPermissions.xaml 的交互逻辑
+    /// </summary>
+    public partial class AccountPermissions : ViewControlBase
+    {
+        AccountInfoViewModel vm;
+
+        void Refresh()
+        {
+            CommonUrlAction.OnGACollect("账户中心页面", "获取购买授权", "");
+            AccountInfoViewModel accountVm = NewRegisterBuyHelper.AccountInfoViewModel;
+            string token = null;
+            if (NewRegisterBuyHelper.UserInfo != null)
+                token = NewRegisterBuyHelper.UserInfo.access_token;
+            else
+                return;
+            CommonUrlAction.OnGACollect("账户中心页面", "开始获取购买授权", "");
+            accountVm.GetAccountPermissions(token);
+        }
+
+        internal override void OnViewProcessEnded(Enums.EnumCommonRegisterOperateType operatetype, Models.ViewDataBase viewData)
+        {
+            base.OnViewProcessEnded(operatetype, viewData);
+            if (operatetype == Enums.EnumCommonRegisterOperateType.GetPermissions)
+            {
+                ctlNoData.IsEnabled = true;
+                LoadData();
+                if (viewData.ResultType != Enums.EnumResultType.Success)
+                    CommonUrlAction.OnGACollect("账户中心页面", "购买授权", "失败");
+                else
+                    CommonUrlAction.OnGACollect("账户中心页面", "购买授权", "成功");
+            }
+        }
+
+        void LoadData()
+        {
+            ProductPermission[] account = (vm.ViewData as AccountInfoViewData).PermissionsData;
+            if (account == null)
+            {
+                ic.ItemsSource = null;
+                return;
+            }
+            if (account.Length == 0)
+            {
+                ic.ItemsSource = null;
+                return;
+            }
+            ic.ItemsSource = account;
+        }
+
+        private void Button_BuyAgain_Click(object sender, RoutedEventArgs e)
+        {
+            CommonUrlAction.OnOfficalBuyProduct(EnumBuyType.AccountCenter);
+        }
+    }
+}

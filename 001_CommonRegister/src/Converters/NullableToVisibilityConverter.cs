@@ -1,0 +1,48 @@
+using System;
+using System.Globalization;
+using System.Windows.Data;
+using System.Windows;
+
+namespace CommonRegister.Converters
+{
+    internal class NullableToVisibilityConverter : System.Windows.Data.IValueConverter
+    {
+        public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            string valueType = string.Empty;
+
+            Visibility returnValue;
+
+            if (value is bool && (bool)value == false)
+                valueType = string.Empty;
+            else if (value != null)
+                valueType = value.ToString();
+
+            returnValue = Visibility.Visible;
+
+            var pType = parameter as string;
+
+            if (pType == vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(24664))
+            {
+                return returnValue = string.IsNullOrEmpty(valueType) ? Visibility.Visible : Visibility.Collapsed;
+            }
+
+            if (pType == vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(24682))
+            {
+                return returnValue = string.IsNullOrEmpty(valueType) ? Visibility.Hidden : Visibility.Visible;
+            }
+
+            if (pType == vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(24698) || pType == vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(24734))
+            {
+                return returnValue = string.IsNullOrEmpty(valueType) ? Visibility.Visible : Visibility.Hidden;
+            }
+
+            return returnValue = string.IsNullOrEmpty(valueType) ? Visibility.Collapsed : Visibility.Visible;
+        }
+
+        public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            throw new NotSupportedException();
+        }
+    }
+}

@@ -1,0 +1,501 @@
+using Microsoft.CSharp.RuntimeBinder;
+using Newtonsoft.Json;
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Management;
+using System.Runtime.CompilerServices;
+using System.Windows;
+using System.Windows.Media;
+using TS.Base;
+using IxdeNia.ApplicationLayer.Purchase;
+using IxdeNia.Services;
+
+namespace IxdeNia.Helpers.Context
+{
+	internal class AidedBase
+	{
+		private static int productMinPid = 0;
+
+		private static bool comboIsCheckedType = false;
+
+		private static bool acceptTerms = true;
+
+		private static bool apiIsTest = false;
+
+		private static bool isClickVerifyCode;
+
+		private static string httpComboGA;
+
+		private static string oldPhone;
+
+		private static string oldDiscount;
+
+		private static ILogBase logProt;
+
+		private static IGABase gaBasePort;
+
+		private static IRegisters registersPort;
+
+		private static Dictionary<string, string> oldParamenter;
+
+		public static int ProductMinPid
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return productMinPid;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+				productMinPid = value;
+			}
+		}
+
+		public static bool ComboIsCheckedType
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return comboIsCheckedType;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+				comboIsCheckedType = value;
+			}
+		}
+
+		public static bool AcceptTerms
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return acceptTerms;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+				acceptTerms = value;
+			}
+		}
+
+		public static bool ApiIsTest
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return apiIsTest;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+				apiIsTest = value;
+			}
+		}
+
+		public static bool IsClickVerifyCode
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return isClickVerifyCode;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+				isClickVerifyCode = value;
+			}
+		}
+
+		public static string HttpComboGA
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return httpComboGA;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+				httpComboGA = value;
+			}
+		}
+
+		public static string OldPhone
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return oldPhone;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+				oldPhone = value;
+			}
+		}
+
+		public static string OldDiscount
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return oldDiscount;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+				oldDiscount = value;
+			}
+		}
+
+		internal static ILogBase LogProt
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return logProt;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+				logProt = value;
+			}
+		}
+
+		internal static IGABase GABasePort
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return gaBasePort;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+				gaBasePort = value;
+			}
+		}
+
+		internal static IRegisters RegistersPort
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return registersPort;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+				registersPort = value;
+			}
+		}
+
+		internal static Dictionary<string, string> OldParamenter
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return oldParamenter;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+				oldParamenter = value;
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static void InitData()
+		{
+			try
+			{
+				IsClickVerifyCode = false;
+				OldParamenter = new Dictionary<string, string>();
+				OldDiscount = string.Empty;
+				OldPhone = string.Empty;
+				HttpComboGA = string.Empty;
+			}
+			catch (Exception ex)
+			{
+				LogProt?.Error(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(18388), ex);
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static void ResetResource(string resourceKey, object resourceValue)
+		{
+			try
+			{
+				ResourceDictionary resources = Application.Current.Resources;
+				resources.BeginInit();
+				if (resources.Contains(resourceKey))
+				{
+					resources.Remove(resourceKey);
+				}
+				resources[resourceKey] = resourceValue;
+				resources.EndInit();
+			}
+			catch (Exception ex)
+			{
+				LogProt?.Error(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(18428), ex);
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static SolidColorBrush GetColorBrush(string color)
+		{
+			BrushConverter brushConverter = new BrushConverter();
+			SolidColorBrush solidColorBrush = (SolidColorBrush)brushConverter.ConvertFromString(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(18458));
+			try
+			{
+				solidColorBrush = (SolidColorBrush)brushConverter.ConvertFromString(color);
+			}
+			catch (Exception ex)
+			{
+				LogProt?.Error(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(18476), ex);
+			}
+			return solidColorBrush;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static Color GetStrColor(string color)
+		{
+			Color color2 = (Color)ColorConverter.ConvertFromString(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(18506));
+			try
+			{
+				color2 = (Color)ColorConverter.ConvertFromString(color);
+			}
+			catch (Exception ex)
+			{
+				LogProt?.Error(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(18524), ex);
+			}
+			return color2;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public static T ReadJson<T>(string jsonName)
+		{
+			return JsonConvert.DeserializeObject<T>(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, jsonName)), new JsonSerializerSettings
+			{
+				NullValueHandling = NullValueHandling.Ignore
+			});
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static string GetHttpPatamenter(Dictionary<string, string> pairs)
+		{
+			string text = "";
+			if (pairs.Count > 0)
+			{
+				bool flag = true;
+				foreach (KeyValuePair<string, string> pair in pairs)
+				{
+					text = (flag ? (vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(18550) + pair.Key + vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(18556) + pair.Value) : (text + vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(18562) + pair.Key + vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(18556) + pair.Value));
+					flag = false;
+				}
+			}
+			return text;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static string GetHttpUrlStitch(string url)
+		{
+			return PurchaseApi.HttpUrl + url;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static string GetHttpUrlStitchCommon(string url)
+		{
+			return PurchaseApi.HttpUrlCommon + url;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public static string ReadJsonObjectKey(string json, string key)
+		{
+			if (string.IsNullOrEmpty(json))
+			{
+				return "";
+			}
+			string text = string.Empty;
+			try
+			{
+				object jsonObject = JsonConvert.DeserializeObject(json);
+				if (JsonCallSites.ToEnumerable == null)
+				{
+					JsonCallSites.ToEnumerable = CallSite<Func<CallSite, object, IEnumerable>>.Create(Microsoft.CSharp.RuntimeBinder.Binder.Convert(CSharpBinderFlags.None, ResolveType(16777339), ResolveType(33554485)));
+				}
+				foreach (object item in JsonCallSites.ToEnumerable.Target(JsonCallSites.ToEnumerable, jsonObject))
+				{
+					if (JsonCallSites.IsTrue == null)
+					{
+						JsonCallSites.IsTrue = CallSite<Func<CallSite, object, bool>>.Create(Microsoft.CSharp.RuntimeBinder.Binder.UnaryOperation(CSharpBinderFlags.None, System.Linq.Expressions.ExpressionType.IsTrue, ResolveType(33554485), new CSharpArgumentInfo[1]
+						{
+							CSharpArgumentInfo.Create(CSharpArgumentInfoFlags.None, null)
+						}));
+					}
+					if (JsonCallSites.KeyEquals == null)
+					{
+						JsonCallSites.KeyEquals = CallSite<Func<CallSite, object, string, object>>.Create(Microsoft.CSharp.RuntimeBinder.Binder.BinaryOperation(CSharpBinderFlags.None, System.Linq.Expressions.ExpressionType.Equal, ResolveType(33554485), new CSharpArgumentInfo[2]
+						{
+							CSharpArgumentInfo.Create(CSharpArgumentInfoFlags.None, null),
+							CSharpArgumentInfo.Create(CSharpArgumentInfoFlags.UseCompileTimeType, null)
+						}));
+					}
+					if (JsonCallSites.KeyMember == null)
+					{
+						JsonCallSites.KeyMember = CallSite<Func<CallSite, object, object>>.Create(Microsoft.CSharp.RuntimeBinder.Binder.GetMember(CSharpBinderFlags.None, vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(18568), ResolveType(33554485), new CSharpArgumentInfo[1]
+						{
+							CSharpArgumentInfo.Create(CSharpArgumentInfoFlags.None, null)
+						}));
+					}
+					if (!JsonCallSites.IsTrue.Target(JsonCallSites.IsTrue, JsonCallSites.KeyEquals.Target(JsonCallSites.KeyEquals, JsonCallSites.KeyMember.Target(JsonCallSites.KeyMember, item), key)))
+					{
+						continue;
+					}
+					if (JsonCallSites.ToText == null)
+					{
+						JsonCallSites.ToText = CallSite<Func<CallSite, object, string>>.Create(Microsoft.CSharp.RuntimeBinder.Binder.Convert(CSharpBinderFlags.None, ResolveType(16777225), ResolveType(33554485)));
+					}
+					if (JsonCallSites.InvokeStatic == null)
+					{
+						JsonCallSites.InvokeStatic = CallSite<Func<CallSite, Type, object, object>>.Create(Microsoft.CSharp.RuntimeBinder.Binder.InvokeMember(CSharpBinderFlags.None, vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(18580), null, ResolveType(33554485), new CSharpArgumentInfo[2]
+						{
+							CSharpArgumentInfo.Create(CSharpArgumentInfoFlags.UseCompileTimeType | CSharpArgumentInfoFlags.IsStaticType, null),
+							CSharpArgumentInfo.Create(CSharpArgumentInfoFlags.None, null)
+						}));
+					}
+					Type staticType = ResolveType(16777311);
+					if (JsonCallSites.ValueMember == null)
+					{
+						JsonCallSites.ValueMember = CallSite<Func<CallSite, object, object>>.Create(Microsoft.CSharp.RuntimeBinder.Binder.GetMember(CSharpBinderFlags.None, vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(18614), ResolveType(33554485), new CSharpArgumentInfo[1]
+						{
+							CSharpArgumentInfo.Create(CSharpArgumentInfoFlags.None, null)
+						}));
+					}
+					text = JsonCallSites.ToText.Target(JsonCallSites.ToText, JsonCallSites.InvokeStatic.Target(JsonCallSites.InvokeStatic, staticType, JsonCallSites.ValueMember.Target(JsonCallSites.ValueMember, item)));
+					break;
+				}
+			}
+			catch (Exception ex)
+			{
+				LogProt?.Info(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(18628) + ex.Message, new object[0]);
+			}
+			return text;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public static string ComputerOS_Version()
+		{
+			string text = string.Empty;
+			try
+			{
+				foreach (ManagementObject instance in new ManagementClass(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(18690)).GetInstances())
+				{
+					text = instance[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(18568)].ToString().Split(new char[1]
+					{
+						'|'
+					})[0].Replace(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(18736), "");
+				}
+				return text;
+			}
+			catch
+			{
+				return string.Empty;
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public static string ComputerNumber()
+		{
+			string result = string.Empty;
+			try
+			{
+				new ManagementObjectSearcher(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(18758)).Get().Cast<ManagementObject>().Select((ManagementObject x) => x.GetPropertyValue(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(25554))).FirstOrDefault();
+				object x2;
+				if (Environment.Is64BitOperatingSystem)
+				{
+					x2 = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(18852);
+				}
+				else
+				{
+					x2 = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(18844);
+				}
+				result = (string)x2;
+			}
+			catch
+			{
+				result = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(18860);
+			}
+			return result;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static string ComputerInformation()
+		{
+			string text = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(18872);
+			try
+			{
+				text = (ComputerOS_Version() + vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(4962) + ComputerNumber()).Trim();
+				return text;
+			}
+			catch
+			{
+				return text;
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public static Color ColorAddTransparency(Color color, string value)
+		{
+			Color result = color;
+			try
+			{
+				string text = "";
+				if (color.ToString().Length == 7)
+				{
+					text = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(18884) + value + color.ToString().Substring(1, 6);
+				}
+				else if (color.ToString().Length == 9)
+				{
+					text = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(18884) + value + color.ToString().Substring(3, 6);
+				}
+				if (!string.IsNullOrEmpty(text))
+				{
+					result = (Color)ColorConverter.ConvertFromString(text);
+				}
+			}
+			catch
+			{
+			}
+			return result;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private static Type ResolveType(int token)
+		{
+			return Type.GetTypeFromHandle(c5uHW3cSW8ou55rAF3.KKr6hZkjvwWjdm9A4Z.qcIRCJhSJfQMt(token));
+		}
+
+		private static class JsonCallSites
+		{
+			public static CallSite<Func<CallSite, object, object>> KeyMember;
+
+			public static CallSite<Func<CallSite, object, string, object>> KeyEquals;
+
+			public static CallSite<Func<CallSite, object, bool>> IsTrue;
+
+			public static CallSite<Func<CallSite, object, object>> ValueMember;
+
+			public static CallSite<Func<CallSite, Type, object, object>> InvokeStatic;
+
+			public static CallSite<Func<CallSite, object, string>> ToText;
+
+			public static CallSite<Func<CallSite, object, IEnumerable>> ToEnumerable;
+		}
+	}
+}

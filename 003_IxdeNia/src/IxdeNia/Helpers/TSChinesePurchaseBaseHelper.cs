@@ -1,0 +1,127 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Windows;
+using System.Windows.Controls;
+
+namespace IxdeNia.Helpers
+{
+    public class TSChinesePurchaseBaseHelper
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void ShowProductComboPayDialog(Models.ShoppingCart cartmsg, List<Models.PaymentMethod> payment)
+        {
+            try
+            {
+                Context.AidedBase.LogProt?.Info(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(9344));
+                Views.BuyProductComboPayView __Window = new Views.BuyProductComboPayView();
+                __Window.DataContext = new ViewModels.BuyProductComboPayViewModel(cartmsg, payment, __Window);
+                __Window.ShowInTaskbar = false;
+                __Window.Owner = Application.Current.MainWindow;
+                __Window.WindowStartupLocation = WindowStartupLocation.CenterOwner;
+                Attibutes.CommonAttribute.SetCornerRadius(__Window, TSResourceResetHelper.WinCornerRadius);
+                __Window.ShowDialog();
+            }
+            catch (Exception ex)
+            {
+                Context.AidedBase.LogProt?.Error(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(9410), ex);
+            }
+        }
+
+        /// <summary>
+        /// 显示下单支付结果页面
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void ShowPayOrderInformationDialog(Models.OrderInformation order)
+        {
+            try
+            {
+                Context.AidedBase.LogProt?.Info(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(9466));
+                Views.ActivationAndOrderDetailView __Window = new Views.ActivationAndOrderDetailView();
+                __Window.DataContext = new ViewModels.ActivationAndOrderDetailViewModel(order);
+                __Window.ShowInTaskbar = false;
+                __Window.Owner = Application.Current.MainWindow;
+                __Window.WindowStartupLocation = WindowStartupLocation.CenterOwner;
+                Attibutes.CommonAttribute.SetCornerRadius(__Window, TSResourceResetHelper.WinCornerRadius);
+                __Window.ShowDialog();
+            }
+            catch (Exception ex)
+            {
+                Context.AidedBase.LogProt?.Error(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(9540), ex);
+            }
+        }
+
+        /// <summary>
+        /// 显示验证的页面
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static bool ShowMassageDialog(Window window, string select = "UserDealPrivacyPolicy")
+        {
+            Context.AidedBase.LogProt?.Info(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(9604) + select);
+            Views.LinkText.WinMessageForm winMessageForm = new Views.LinkText.WinMessageForm();
+            winMessageForm.DataContext = new ViewModels.LinkText.WinMessageFormModel(select);
+            winMessageForm.ShowInTaskbar = false;
+            winMessageForm.Owner = window;
+            winMessageForm.WindowStartupLocation = WindowStartupLocation.CenterOwner;
+            Attibutes.CommonAttribute.SetCornerRadius(winMessageForm, TSResourceResetHelper.WinCornerRadius);
+            bool? result = winMessageForm.ShowDialog();
+            return result == true;
+        }
+
+        /// <summary>
+        /// 获取库内部版本
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static string GetIxdeNiaVersion()
+        {
+            try
+            {
+                return Assembly.GetExecutingAssembly().GetName().Version.ToString();
+            }
+            catch (Exception ex)
+            {
+                Context.AidedBase.LogProt?.Error(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(9656), ex);
+            }
+            return vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(9718);
+        }
+
+        /// <summary>
+        /// 获取电脑基础信息
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static string GetComputerInformation()
+        {
+            Context.AidedBase.LogProt?.Info(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(9736));
+            return Context.AidedBase.ComputerInformation().Trim();
+        }
+
+
+        /// <summary>
+        /// 购买弹窗
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static void ShowPurchaseDialog()
+        {
+            try
+            {
+                Context.AidedBase.LogProt?.Info(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(9228));
+                Services.BuyShowCountServer.InitServer(Context.AidedBase.ProductMinPid);
+                Context.GAHelpers.GAOpenBuyDialog();
+                IxdeNia.Views.PriceAndOrderCreationView view = new IxdeNia.Views.PriceAndOrderCreationView();
+                view.DataContext = new ViewModels.PriceAndOrderCreationViewModel();
+                view.ShowInTaskbar = false;
+                view.Owner = Application.Current.MainWindow;
+                view.WindowStartupLocation = WindowStartupLocation.CenterOwner;
+                Attibutes.CommonAttribute.SetCornerRadius(view, TSResourceResetHelper.WinCornerRadius);
+                Attibutes.CommonAttribute.SetTextboBoxCornerRadius(view, TSResourceResetHelper.TextboBoxCornerRadius);
+                Attibutes.CommonAttribute.SetBtnCornerRadius(view, TSResourceResetHelper.ButtonCornerRadius);
+                view.ShowDialog();
+            }
+            catch (Exception ex)
+            {
+                Context.AidedBase.LogProt?.Error(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(9302), ex);
+            }
+        }
+    }
+}

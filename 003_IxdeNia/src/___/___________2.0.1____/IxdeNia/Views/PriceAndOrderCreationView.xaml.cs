@@ -1,0 +1,54 @@
+using System.Windows;
+using System.Windows.Input;
+using System.Windows.Controls;
+using IxdeNia.Controls;
+using IxdeNia.Helpers;
+
+namespace IxdeNia.Views
+{
+    /// <summary>
+    /// PriceAndOrderCreationView.xaml 的交互逻辑
+    /// </summary>
+    public partial class PriceAndOrderCreationView : Window
+    {
+        public PriceAndOrderCreationView()
+        {
+            if (ConstConfig.IsUseNotStrictMode)
+            {
+                InitializeComponent();
+                TSResourceResetHelper.SetWinFontFamily(this);
+            }
+            else
+            {
+                InitializeComponent();
+
+
+                TSResourceResetHelper.SetWinFontFamily(this);
+            }
+        }
+
+        /// <summary>
+        /// 实现窗体拖拽的事件处理
+        /// </summary>
+        private void PriceAndOrderCreation_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        {
+            this.DragMove();
+        }
+        private void PriceAndOrderCreation_Loaded(object sender, RoutedEventArgs e)
+        {
+            if (TSResourceResetHelper.OrderPriceWinBanner == null)
+            {
+                WinMask.Width = 882;
+                this.MaxWidth = 891;
+                this.MinWidth = 890;
+            }
+            else
+            {
+                this.MaxWidth = 1131;
+                this.MinWidth = 1130;
+                WinMask.Width = 1122;
+                contentPresenter.Content = TSResourceResetHelper.OrderPriceWinBanner;
+            }
+        }
+    }
+}
