@@ -45,6 +45,13 @@ namespace CommonRegister
         {
             
         }
+
+        /// <summary>
+        /// 登记视图模型
+        /// </summary>
+        internal static void SetViewItem(object viewModel, bool flag)
+        {
+        }
         #endregion
 
         #region Public 

@@ -8,6 +8,11 @@ namespace CommonRegister.Helpers
 {
 	public partial class CommonRg_LoginUser : UserControl
 	{
+		public CommonRg_LoginUser()
+		{
+			InitializeComponent();
+		}
+
 		protected static bool _isInvokeAutoLogon = false;
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -6,7 +6,6 @@ using System.Windows;
 using CommonRegister.HelpersInternal;
 using CommonRegister.ViewModels;
 using DllWrapper.Register;
-using DllWrapper;
 using CommonRegister.Views;
 using System.Windows.Threading;
 

@@ -1,5 +1,4 @@
 using CommonRegister.ViewModels;
-using DllWrapper;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -12,9 +11,9 @@ using CommonRegister.Helpers;
 using System.Threading.Tasks;
 using CommonRegister.HelpersInternal;
 using System.Globalization;
-using TSICSharpCode.SharpZipLib;
-using TSICSharpCode.SharpZipLib.Core;
-using TSICSharpCode.SharpZipLib.Zip;
+using ICSharpCode.SharpZipLib;
+using ICSharpCode.SharpZipLib.Core;
+using ICSharpCode.SharpZipLib.Zip;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 

@@ -3,7 +3,7 @@ using System;
 using System.Linq;
 using System.Windows;
 using System.Windows.Threading;
-using TSICSharpCode.SharpZipLib.Zip;
+using ICSharpCode.SharpZipLib.Zip;
 using System.Globalization;
 using CommonRegister.ViewModels;
 using System.IO;

@@ -1,8 +1,6 @@
 using CommonRegister.HelpersInternal;
 using CommonRegister.Models;
 using CommonRegister.Models.HttpJsons;
-using CommonRegister.Models.PSUService;
-using CommonRegister.PSUService;
 using CommonRegister.ViewModels.NewRegister;
 using CommonRegister.Views.ViewControls;
 using CommonRegister.Web;

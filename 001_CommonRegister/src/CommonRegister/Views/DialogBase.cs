@@ -34,6 +34,13 @@ namespace CommonRegister.Views
             ResourceDictionaryHelper.SetFontFamilyForWindow(this);
         }
 
+        /// <summary>
+        /// 设置弹框窗体的外观
+        /// </summary>
+        private static void InitializeDialog(DialogBase dialog)
+        {
+        }
+
         public bool ShowGoback
         {
             get { return (bool)GetValue(ShowGobackProperty); }

@@ -5,17 +5,12 @@ using CommonRegister.Models;
 using CommonRegister.ViewModels;
 using Newtonsoft.Json;
 using System.Windows;
-using CommonRegister.Properties;
 using CommonRegister.Views.ViewControls;
 using CommonRegister;
 using CommonRegister.HelpersInternal;
 using System.Windows.Threading;
-using CommonRegister.CacheDatas;
-using CommonRegister.Models.WebAPIs;
 using System.Windows.Controls;
-using CommonRegister.Enums.ViewModels;
 using System.Reflection;
-using CommonRegister.Business;
 
 namespace CommonRegister.Helpers
 {

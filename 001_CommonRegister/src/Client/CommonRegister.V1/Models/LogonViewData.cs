@@ -18,6 +18,7 @@ namespace CommonRegister.Models
                 _data = value;
                 RaisePropertyChanged(nameof(UserInfo));
                 RaisePropertyChanged(nameof(IsRegisted));
+                RaisePropertyChanged(nameof(IsLogin));
             }
         }
 
@@ -162,5 +163,10 @@ namespace CommonRegister.Models
                 return !string.IsNullOrWhiteSpace(data.access_token);
             }
         }
+
+        /// <summary>
+        /// 是否已登录（界面绑定用，同 IsRegisted）
+        /// </summary>
+        public bool IsLogin => IsRegisted;
     }
 }

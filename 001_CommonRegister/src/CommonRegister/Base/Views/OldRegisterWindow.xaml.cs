@@ -72,7 +72,7 @@ namespace CommonRegister.Views
             //邮件模式的时候，恢复一开始的字符串
             vm.RegisterCode = vm.InitRegisterCode;
 
-            if (!RegisterWrapper.Instance.IsRegsitered())
+            if (!RegisterWrapper.Instance().IsRegsitered())
             {
                 vm.SetUnRegisterState();
             }
@@ -94,7 +94,7 @@ namespace CommonRegister.Views
         private void Win_Unloaded(object sender, RoutedEventArgs e)
         {
             MainViewModel vm = this.DataContext as MainViewModel;
-            RegisterWrapper.Instance.CheckRegisterValidEvent -= vm.RegisterEvent;
+            RegisterWrapper.Instance().CheckRegisterValidEvent -= vm.RegisterEvent;
         }
 
         private void Btn_close_Click(object sender, RoutedEventArgs e)

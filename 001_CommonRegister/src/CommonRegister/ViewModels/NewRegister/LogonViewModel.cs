@@ -21,6 +21,11 @@ namespace CommonRegister.ViewModels.NewRegister
 {
     class LogonViewModel : RegisterViewModelBase<LogonViewData>
     {
+        /// <summary>
+        /// 打开登录页的来源（GA 标签）
+        /// </summary>
+        public string GAFromType { get; set; }
+
         private string NewRegisterCodeKey
         {
             get { return ConvertHelper.ToBase64String(ViewData?.UserInfo?.uid); }

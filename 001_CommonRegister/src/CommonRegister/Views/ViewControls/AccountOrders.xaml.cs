@@ -12,6 +12,11 @@ namespace CommonRegister.Views.ViewControls
     /// </summary>
     public partial class AccountOrders : ViewControlBase
     {
+        public AccountOrders()
+        {
+            InitializeComponent();
+        }
+
         AccountInfoViewModel vm;
 
         void Refresh()

@@ -13,6 +13,11 @@ namespace CommonRegister.Views.ViewControls
     /// </summary>
     public partial class AccountPermissions : ViewControlBase
     {
+        public AccountPermissions()
+        {
+            InitializeComponent();
+        }
+
         AccountInfoViewModel vm;
 
         void Refresh()

@@ -1,5 +1,4 @@
 using System.Windows;
-using CommonCommand.Interfaces;
 using CommonRegister.Enums;
 using CommonRegister.Helpers;
 using CommonRegister.Models;
@@ -7,10 +6,7 @@ using CommonRegister.Models.HttpJsons;
 using CommonRegister.ViewModels.NewRegister;
 using System.Windows.Controls;
 using System.Windows.Markup;
-using CommonRegister.Renewal.Enums;
-using CommonRegister.Models.ResultJsons;
 using System.Runtime.CompilerServices;
-using CommonRegister.Views.NewViews;
 using System.ComponentModel.Design;
 
 namespace CommonRegister.Views.ViewControls
@@ -20,6 +16,11 @@ namespace CommonRegister.Views.ViewControls
     /// </summary>
     public partial class AccountView : ViewControlBase
     {
+        public AccountView()
+        {
+            InitializeComponent();
+        }
+
         #region Method
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void OnViewLoad()
@@ -85,7 +86,7 @@ namespace CommonRegister.Views.ViewControls
             {
                 this.gridLoading.Visibility = Visibility.Collapsed;
 
-                if (viewData.ResultType != EnumCommonRegisterResultType.Succeed)
+                if (viewData.ResultType != EnumResultType.Success)
                 {
                     CommonUrlAction.OnGACollect("AccountUserInfoView", "AccountViewProcessEnded", "GetAuthEnd");
                 }

@@ -4,6 +4,20 @@ namespace CommonRegister.Views.ViewControls
 {
     public partial class MessageBoxView
     {
+        public MessageBoxView()
+        {
+            InitializeComponent();
+        }
+
+        public MessageBoxView(string title, string message, string buttonText) : this()
+        {
+            txtmsg.Text = message;
+            if (!string.IsNullOrEmpty(buttonText))
+            {
+                btn2.Content = buttonText;
+            }
+        }
+
         public bool? DialogResult
         {
             get;

@@ -8,7 +8,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using CommonRegister.HelpersInternal;
 using System.Windows.Threading;
-using CommonRegister.Controls;
 
 namespace CommonRegister.Views.ViewControls
 {
@@ -22,6 +21,18 @@ namespace CommonRegister.Views.ViewControls
         {
             _mail = string.Empty;
             _code = string.Empty;
+        }
+
+        public LogonView()
+        {
+            InitializeComponent();
+        }
+
+        public LogonView(string mail, string code) : this()
+        {
+            _mail = mail;
+            _code = code;
+            _viewLoadAtAutoFill = true;
         }
         #endregion
 

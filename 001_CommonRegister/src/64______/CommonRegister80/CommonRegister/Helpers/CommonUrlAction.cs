@@ -3,8 +3,6 @@ using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;
 using CommonRegister.ViewModels;
 using DllWrapper.Register;
-using SELRAVEL.SeldaTia.MembershipAPI.BLL;
-using RegisterToolHelper = SELRAVEL.SeldaTia.MembershipAPI.BLL.RegisterToolHelper;
 
 namespace CommonRegister.Helpers
 {
@@ -115,7 +113,7 @@ namespace CommonRegister.Helpers
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void OnRegisterStateChanged(RegisterResult r, RegisterInfoModel rim)
+        internal static void OnRegisterStateChanged(RegisterResult r, RegisterInfoModel rim = null)
         {
             TryInvoke(() => RegisterStateChangedAction?.Invoke(r, rim));
         }

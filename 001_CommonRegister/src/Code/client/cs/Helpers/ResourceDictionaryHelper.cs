@@ -23,6 +23,19 @@ namespace CommonRegister.Helpers
     {
         protected static FontFamily _fontFamily;
 
+        /// <summary>
+        /// 产品名的资源键
+        /// </summary>
+        internal const string ProductName = "ProductName";
+        /// <summary>
+        /// 购买提示格式的资源键（{0} 产品名）
+        /// </summary>
+        internal const string Buy = "Label_RegisterErrorTip";
+        /// <summary>
+        /// 欢迎语格式的资源键（{0} 产品名）
+        /// </summary>
+        internal const string Welcome = "RegisterTipMsg";
+
         static ResourceDictionaryHelper()
         {
             Init();

@@ -21,7 +21,6 @@ using System.IO;
 using Newtonsoft.Json;
 using System.Net.Http;
 using System.Globalization;
-using DllWrapper.Util;
 
 namespace CommonRegister.ViewModels
 {

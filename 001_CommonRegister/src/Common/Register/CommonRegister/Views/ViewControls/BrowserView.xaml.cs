@@ -2,6 +2,7 @@ using CommonRegister.Helpers;
 using System;
 using System.Windows.Threading;
 using CommonRegister.Web;
+using CommonRegister.Web.JSObj;
 using System.Windows;
 
 namespace CommonRegister.Views.ViewControls
@@ -11,6 +12,11 @@ namespace CommonRegister.Views.ViewControls
     /// </summary>
     public partial class BrowserView : BrowserViewBase
     {
+        public BrowserView(BuyObjForScript obj, double webHeight)
+        {
+            InitializeComponent();
+        }
+
         #region 字段变量
         protected DateTime _beginLoad = new DateTime();
         protected bool _gaUploadFlag = false;

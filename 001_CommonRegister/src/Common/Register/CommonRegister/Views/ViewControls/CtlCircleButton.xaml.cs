@@ -8,6 +8,11 @@ namespace CommonRegister.Views.ViewControls
     /// </summary>
     public partial class CtlCircleButton : ViewControlBase
     {
+        public CtlCircleButton()
+        {
+            InitializeComponent();
+        }
+
         private void CtlCircleButton_SizeChanged(object sender, SizeChangedEventArgs e)
         {
             ViewHelper.ClipCircle(this);
