@@ -212,6 +212,27 @@ namespace IxdeNia.ViewModels
 
         #endregion
 
+        /// <summary>
+        ///     构造：初始化集合与状态，并加载商品
+        /// </summary>
+        public PriceAndOrderCreationViewModel()
+        {
+            _productPageNum = new ThreadSafeCollection<int>();
+            _getProductCombos = new ThreadSafeCollection<Combo>();
+            _marginNumber = 260;
+            _currentPage = 1;
+            _isEnabledVerifyCode = true;
+            _isSubmitBtnIsEnabled = true;
+            _listPageBtnIsEnabled = true;
+            _isProductCombosDefault = true;
+            _isAcceptTerms = AidedBase.AcceptTerms;
+            _isComboCheckedType = AidedBase.ComboIsCheckedType;
+            _userPhoneStr = AidedBase.OldPhone ?? "";
+            _phoneVerifyCode = "";
+            _discountCode = AidedBase.OldDiscount ?? "";
+            InitProduct();
+        }
+
         public double _titleHeight => TSResourceResetHelper.TitleHeight;
 
         /// <summary>

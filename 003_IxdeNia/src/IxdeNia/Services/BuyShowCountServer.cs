@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Reflection;
-using TS.Base;
 using IxdeNia.Helpers.Context;
 
 namespace IxdeNia.Services

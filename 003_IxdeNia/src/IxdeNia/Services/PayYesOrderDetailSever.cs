@@ -1,7 +1,6 @@
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
-using TS.Base;
 using IxdeNia.Helpers.Context;
 using IxdeNia.Models;
 

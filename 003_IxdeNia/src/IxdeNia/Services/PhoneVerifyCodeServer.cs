@@ -1,13 +1,12 @@
 using System;
 using System.Collections.Generic;
-using System.Windows.Forms;
 using IxdeNia.Helpers.Context;
 namespace IxdeNia.Services
 {
     public class PhoneVerifyCodeServer
     {
         //API接口url
-        private readonly string address = "http://www.shop.example/product/verifycode.htm";
+        private readonly string address = "/product/verifycode.htm";
         /// <summary>
         /// 请求的参数
         /// </summary>

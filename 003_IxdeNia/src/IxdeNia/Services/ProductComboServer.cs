@@ -8,7 +8,7 @@ namespace IxdeNia.Services
     public class ProductComboServer
     {
         //API接口url
-        private readonly string address = "http://www.shop.example/product/all.htm";
+        private readonly string address = "/product/all.htm";
         /// <summary>
         /// 请求的参数
         /// </summary>

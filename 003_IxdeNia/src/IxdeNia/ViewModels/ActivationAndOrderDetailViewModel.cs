@@ -1,16 +1,10 @@
 using System;
 using System.Linq;
 using System.Windows;
-using System.Windows.Forms;
 using IxdeNia.Helpers;
 using IxdeNia.Helpers.Context;
 using IxdeNia.Models;
-using IxdeNia.Resources.Language;
-using IxdeNia.Services;
-using IxdeNia.Views;
 using System.Threading;
-using Newtonsoft.Json;
-using Microsoft.Win32;
 using System.Threading.Tasks;
 
 namespace IxdeNia.ViewModels {
@@ -127,6 +121,10 @@ namespace IxdeNia.ViewModels {
                 _regCode = value;
                 OnPropertyChanged("RegCode");
             }
+        }
+
+        public ActivationAndOrderDetailViewModel(OrderInformation order) {
+            InitOrderDetail(order);
         }
 
         /// <summary>

@@ -5,12 +5,10 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows;
-using System.Windows.Threading;
 using IxdeNia.Helpers;
 using IxdeNia.Helpers.Context;
 using IxdeNia.Models;
 using IxdeNia.Services;
-using System.Timers;
 using Timer = System.Timers.Timer;
 
 namespace IxdeNia.ViewModels

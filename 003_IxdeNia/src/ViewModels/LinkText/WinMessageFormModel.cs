@@ -12,6 +12,11 @@ namespace IxdeNia.ViewModels.LinkText
         /// </summary>
         private string _selectTemplate;
 
+        public WinMessageFormModel(string select)
+        {
+            SelectTemplate = select;
+        }
+
         /// <summary>
         /// 选中的文本绑定属性
         /// </summary>

@@ -1,8 +1,6 @@
 using System;
 using System.IO;
-using System.Linq;
 using System.Text;
-using Newtonsoft.Json;
 
 namespace IxdeNia.Helpers.Context {
     internal class GAHelpers {

@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using Newtonsoft.Json;
-using CYSAREX.Base;
 using IxdeNia.Helpers.Context;
 using IxdeNia.Models;
 
@@ -164,7 +163,7 @@ namespace IxdeNia.Services
             }
             catch (Exception ex)
             {
-                CYSAREX.Base.ILogBase lh = AidedBase.LogProt;
+                TS.Base.ILogBase lh = AidedBase.LogProt;
                 if (lh == null)
                 {
                 }

@@ -1,7 +1,5 @@
 using System.Windows;
 using System.Windows.Input;
-using System.Windows.Controls;
-using IxdeNia.Controls;
 using IxdeNia.Helpers;
 
 namespace IxdeNia.Views
