@@ -3,6 +3,7 @@ using CommonRegister.HelpersInternal;
 using System;
 using System.Windows;
 using System.Windows.Input;
+using System.Windows.Media;
 namespace CommonRegister.Views
 {
     public partial class DialogBase : Window
@@ -39,6 +40,11 @@ namespace CommonRegister.Views
         /// </summary>
         private static void InitializeDialog(DialogBase dialog)
         {
+            dialog.WindowStyle = WindowStyle.None;
+            dialog.AllowsTransparency = true;
+            dialog.Background = Brushes.Transparent;
+            dialog.Padding = new Thickness(10);
+            dialog.SizeToContent = SizeToContent.Height;
         }
 
         public bool ShowGoback

@@ -169,7 +169,7 @@ namespace CommonRegister.Helpers
             string strkey = string.Empty;
             string strVal = string.Empty;
             ResourceDictionary localResource = new ResourceDictionary();
-            localResource.Source = new Uri(string.Format("CommonRegister.Resources.String{0}.xaml", GetCurrentLangugeFlag()));
+            localResource.Source = new Uri(string.Format("/CommonRegister;component/Resources/String{0}.xaml", GetCurrentLangugeFlag()), UriKind.Relative);
 
             IDictionaryEnumerator result = localResource.GetEnumerator();
             while (result.MoveNext())
@@ -293,7 +293,7 @@ namespace CommonRegister.Helpers
             #region  读取公共资源
             try
             {
-                Uri resourceLocater = new Uri("CommonRegister.Resources.Common.xaml", UriKind.RelativeOrAbsolute);
+                Uri resourceLocater = new Uri("/CommonRegister;component/Resources/Common.xaml", UriKind.RelativeOrAbsolute);
                 Application.Current.Resources.MergedDictionaries.Add(new ResourceDictionary() { Source = resourceLocater });
             }
             catch (Exception ex)

@@ -1,0 +1,44 @@
+using System;
+using System.Collections.Generic;
+using CommonRegister.Helpers;
+using TS.Base;
+using Xunit;
+
+namespace Product.Tests.CommonRegister
+{
+    public class LogHelperTests
+    {
+        private class HostLogger : ILogBase
+        {
+            public readonly List<string> Lines = new List<string>();
+
+            public void Log(object message, LogLevel level) => Lines.Add($"{level}:{message}");
+
+            public void Info(string message, params object[] args) => Lines.Add("Info():" + string.Format(message, args));
+
+            public void Error(string message, Exception ex) => Lines.Add($"Error:{message}:{ex.Message}");
+        }
+
+        [Fact]
+        public void LogsReachTheHostLogger_RepeatedErrorsWithinAMinuteOnce_TimeOnlyWhenLogTest()
+        {
+            var host = new HostLogger();
+            LogHelper.InitLogger(host);
+            LogHelper.IsLogTest = false;
+
+            LogHelper.WriteLog("加载语言资源：{0}", "zh-CN");
+            LogHelper.WriteErrorLog("ViewBase Load Error:{0}", "x");
+            LogHelper.WriteErrorLog("ViewBase Load Error:{0}", "y");
+            LogHelper.WriteExceptionLog("格式化显示内容出错", new InvalidOperationException("boom"));
+            LogHelper.WriteExceptionLog("格式化显示内容出错", new InvalidOperationException("boom"));
+            LogHelper.WriteTime("skipped");
+
+            Assert.Equal(new[]
+            {
+                "Info:加载语言资源：zh-CN",
+                "Info:错误日志：ViewBase Load Error:x",
+                "Error:异常日志：格式化显示内容出错:boom",
+            }, host.Lines);
+        }
+    }
+}
