@@ -6,6 +6,12 @@ namespace CommonRegister.Views
 {
     public class DialogNormal : DialogBase
     {
+        public DialogNormal()
+        {
+            Loaded += DialogNormal_Loaded;
+            SizeChanged += DialogNormal_SizeChanged;
+        }
+
         private void DialogNormal_Loaded(object sender, RoutedEventArgs e)
         {
             if (ResourceDictionaryHelper.IsArabel)
