@@ -229,10 +229,10 @@ namespace CommonRegister.Helpers
       SetInfos(culture, productName);
       ((RegisterWrapper)DllWrapper.Weblog.WeblogFactory.Instance()).CheckRegisterValidEvent -= RegisterHelper_CheckRegisterValidEvent;
       ((RegisterWrapper)DllWrapper.Weblog.WeblogFactory.Instance()).CheckRegisterValidEvent += RegisterHelper_CheckRegisterValidEvent;
-      ((RegisterWrapper)DllWrapper.Weblog.WeblogFactory.Instance()).CheckRegisterInfoValid(false);
       IsAutoCheck = true;
       _languageTP = culture;
       _owner = winOwner;
+      ((RegisterWrapper)DllWrapper.Weblog.WeblogFactory.Instance()).CheckRegisterInfoValid(false);
     }
 
 

@@ -272,7 +272,7 @@ namespace CommonRegister.ViewModels
             }
         }
 
-        private RegisterInfoModel _infoModel;
+        private RegisterInfoModel _infoModel = new RegisterInfoModel();
         /// <summary>
         /// 注册信息Model
         /// </summary>
@@ -388,6 +388,8 @@ namespace CommonRegister.ViewModels
             if (!isSuccessRegister)
             {
                 RgErrorVisible = Visibility.Visible;
+                RegisterErrorInfo = Application.Current.TryFindResource("RegisterText9").ToString() + "；" + string.Format(Application.Current.TryFindResource("Label_RegisterErrorTip").ToString(),
+                        Application.Current.Resources["ProductName"]);
                 return;
             }
 
