@@ -36,7 +36,7 @@ namespace CommonRegister
         {
         }
 
-        internal Models.LogonViewData LoginUserVM
+        public object LoginUserVM
         {
             get { return Helpers.NewRegisterBuyHelper.LogonViewModel.ViewData; }
         }

@@ -33,11 +33,11 @@ namespace CommonRegister.ViewModels {
     /// ViewModel泛型基类
     /// </summary>
     /// <typeparam name="T">ViewModel传递的数据类型</typeparam>
-    internal class RegisterViewModelBase<T> : RegisterViewModelBase where T : ViewDataBase {
+    internal class RegisterViewModelBase<T> : RegisterViewModelBase where T : ViewDataBase, new() {
         /// <summary>
         /// ViewModel传递的数据
         /// </summary>
-        public T ViewData { get; protected set; }
+        public T ViewData { get; protected set; } = new T();
         /// <summary>
         /// 操作开始
         /// </summary>

@@ -9,8 +9,8 @@ namespace CommonRegister.HelpersInternal
 {
     internal class RegEditHelper
     {
-        private const string key = "YOUR_AES_KEY";
-        private const string iv = "YOUR_AES_IV";
+        private const string key = "YOUR_AES_KEY_16B";
+        private const string iv = "YOUR_AES_IV_16BY";
 
         internal static string ProductInfoPath
         {

@@ -133,7 +133,7 @@ namespace CommonRegister.Helpers
             if (!needTips)
                 return;
 
-            if (DialogHelper.IsShowing(typeof(MessageBoxView)))
+            if (DialogHelper.IsShowing(typeof(MessageBoxContentSimple)))
             {
                 viewData.ResultValue = 0;
                 return;

@@ -16,7 +16,6 @@ namespace CommonRegister.HelpersInternal
         static HttpClientHelper()
         {
             client = new HttpClient();
-            ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12 | SecurityProtocolType.Ssl3;
             client.Timeout = new TimeSpan(0, 0, 30);
         }
 
@@ -41,15 +40,16 @@ namespace CommonRegister.HelpersInternal
                 httpContent.Headers.ContentType = new MediaTypeHeaderValue("application/json");
 
                 Task<HttpResponseMessage> post;
+                var request = new HttpRequestMessage(HttpMethod.Post, url) { Content = httpContent };
                 if (headers != null && headers.Count > 0)
                 {
                     foreach (var item in headers)
                     {
-                        if (client.DefaultRequestHeaders.Contains(item.Key)) client.DefaultRequestHeaders.Remove(item.Key);
-                        client.DefaultRequestHeaders.Add(item.Key, item.Value);
+                        //头部只加在本次请求上；Content-Type 已在内容上
+                        request.Headers.TryAddWithoutValidation(item.Key, item.Value);
                     }
                 }
-                post = client.PostAsync(url, httpContent);
+                post = client.SendAsync(request);
                 if (post.Result.StatusCode == HttpStatusCode.OK)
                 {
                     return post.Result.Content.ReadAsStringAsync().Result;

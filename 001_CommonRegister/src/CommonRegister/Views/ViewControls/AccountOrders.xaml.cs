@@ -15,9 +15,10 @@ namespace CommonRegister.Views.ViewControls
         public AccountOrders()
         {
             InitializeComponent();
+            ctlNoData.ActionRefresh = Refresh;
         }
 
-        AccountInfoViewModel vm;
+        AccountInfoViewModel vm = NewRegisterBuyHelper.AccountInfoViewModel;
 
         void Refresh()
         {

@@ -16,9 +16,10 @@ namespace CommonRegister.Views.ViewControls
         public AccountPermissions()
         {
             InitializeComponent();
+            ctlNoData.ActionRefresh = Refresh;
         }
 
-        AccountInfoViewModel vm;
+        AccountInfoViewModel vm = NewRegisterBuyHelper.AccountInfoViewModel;
 
         void Refresh()
         {
@@ -49,6 +50,7 @@ namespace CommonRegister.Views.ViewControls
 
         void LoadData()
         {
+            ctlNoData.Visibility = vm.ViewData.ResultValue != 0 ? Visibility.Visible : Visibility.Collapsed;
             ProductPermission[] account = (vm.ViewData as AccountInfoViewData).PermissionsData;
             if (account == null)
             {

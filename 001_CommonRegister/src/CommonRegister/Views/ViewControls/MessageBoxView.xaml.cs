@@ -11,6 +11,7 @@ namespace CommonRegister.Views.ViewControls
 
         public MessageBoxView(string title, string message, string buttonText) : this()
         {
+            txtTitle.Text = title;
             txtmsg.Text = message;
             if (!string.IsNullOrEmpty(buttonText))
             {

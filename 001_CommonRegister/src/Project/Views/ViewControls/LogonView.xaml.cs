@@ -38,7 +38,7 @@ namespace CommonRegister.Views.ViewControls
 
         #region Fields
 
-        LogonViewModel vm;
+        LogonViewModel vm = NewRegisterBuyHelper.LogonViewModel;
         private bool _viewLoadAtAutoFill = false;
         // 暂存用户的输入
         static string _mail;
@@ -117,6 +117,7 @@ namespace CommonRegister.Views.ViewControls
             EnableUI(false);
             CommonAttachedHelper.SetBoolValue(this.txtEmail, false);
             CommonAttachedHelper.SetBoolValue(this.txtCode, false);
+            this.tbTips.Text = string.Empty;
 
             CommonUrlAction.OnGACollect("Logon", "LogonBt", "");
 
@@ -186,7 +187,11 @@ namespace CommonRegister.Views.ViewControls
 
             #endregion
 
-
+            // 其他结果（服务器拒绝、网络、设备数等）：显示对应提示，没有专门提示的显示登录失败
+            else
+            {
+                this.tbTips.Text = (this.TryFindResource("Logon_" + iresult) ?? this.TryFindResource("LogonErrorString"))?.ToString();
+            }
         }
 
         private void Btn_registerOK_Click(object sender, System.Windows.RoutedEventArgs e)
