@@ -857,7 +857,7 @@ namespace IxdeNia.ViewModels
                         IsRightSwitch = _maxPage > 1 ? true : false;
                         for (int i = 1; i <= _maxPage; i++)
                         {
-                            ProductPageNum.Add(i); //添加切换按钮
+                            Application.Current.Dispatcher.Invoke(() => ProductPageNum.Add(i)); //添加切换按钮
                         }
                     }
                     catch (Exception ex)
@@ -866,7 +866,7 @@ namespace IxdeNia.ViewModels
                     }
 
                     IsProductCombosDefault = false;
-                    GetProductCombos.AddRange(combo);//添加数据
+                    Application.Current.Dispatcher.Invoke(() => GetProductCombos.AddRange(combo));//添加数据
                     _productListLenght = GetProductCombos.Count;
                     CurrentModeType = ToastType.None;
                     IsEnabledSubmitBtn = true;
@@ -1009,7 +1009,7 @@ namespace IxdeNia.ViewModels
         public bool IsDiscountCodeRules(string code)
         {
             Regex reg = new Regex(@"^[LMD][A-Z0-9]{8}$");
-            if (reg.IsMatch(code))
+            if (string.IsNullOrEmpty(code) || reg.IsMatch(code))
             {
                 IsSubmitError = false;
                 IsDiscountCodeError = false;

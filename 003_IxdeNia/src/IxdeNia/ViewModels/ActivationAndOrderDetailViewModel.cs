@@ -137,7 +137,7 @@ namespace IxdeNia.ViewModels {
 
                     #region 主动退出激活线程
                     if (activationThread != null)
-                        activationThread.Abort();
+                        activationThread = null; //.NET 10 不支持 Thread.Abort：放弃该线程,由其自行结束
                     #endregion
 
                     p.Close();
@@ -153,7 +153,7 @@ namespace IxdeNia.ViewModels {
                         var timeRetry = DateTime.Now;
                         #region 强制激活线程
                         if (activationThread != null)
-                            activationThread.Abort();
+                            activationThread = null;
                         #endregion
 
                         ActivationModeType = ActivationType.Loading;
@@ -212,7 +212,7 @@ namespace IxdeNia.ViewModels {
                     GAHelpers.GACloseBuyDialog("OrderDetail");
                     #region 强制激活线程
                     if (activationThread != null)
-                        activationThread.Abort();
+                        activationThread = null;
                     #endregion
                     p.Close();
 
@@ -262,7 +262,7 @@ namespace IxdeNia.ViewModels {
                 AidedBase.LogProt?.Info("天真订单详情之-Buy购买完成之邮箱和激活码激活");
                 var time = DateTime.Now;
                 if (activationThread != null)
-                    activationThread.Abort();
+                    activationThread = null;
                 activationThread = new Thread(() => {
                     if (AidedBase.RegistersPort == null) {
                         AidedBase.LogProt?.Info("天真订单详情之激活:注册接口为空");

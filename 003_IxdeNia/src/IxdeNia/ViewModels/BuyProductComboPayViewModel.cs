@@ -274,7 +274,7 @@ namespace IxdeNia.ViewModels
                 }
                 else
                 {
-                    location = body.IndexOf(",", StringComparison.Ordinal) + 3;
+                    location = body.IndexOf(",", StringComparison.Ordinal) + 1;
                     bmBytes = Convert.FromBase64String(body.Substring(location, body.Length - location));
                 }
                 return bmBytes;

@@ -1,6 +1,7 @@
 using System.Windows;
 using System.Windows.Input;
 using IxdeNia.Helpers;
+using IxdeNia.ViewModels;
 
 namespace IxdeNia.Views
 {
@@ -32,6 +33,14 @@ namespace IxdeNia.Views
         {
             this.DragMove();
         }
+        /// <summary>
+        /// 文本框焦点事件交给视图模型的命令(校验手机号、验证码、兑换码)
+        /// </summary>
+        private void PhoneBox_LostFocus(object sender, RoutedEventArgs e) => (DataContext as PriceAndOrderCreationViewModel)?.PhoneBoxLostFocus.Execute(null);
+        private void VerifyCodeBox_LostFocus(object sender, RoutedEventArgs e) => (DataContext as PriceAndOrderCreationViewModel)?.VerifyCodeBoxLostFocus.Execute(null);
+        private void DiscountCodeBox_GotFocus(object sender, RoutedEventArgs e) => (DataContext as PriceAndOrderCreationViewModel)?.DiscountCodeBoxGotFocus.Execute(null);
+        private void DiscountCodeBox_LostFocus(object sender, RoutedEventArgs e) => (DataContext as PriceAndOrderCreationViewModel)?.DiscountCodeBoxLostFocus.Execute(null);
+
         private void PriceAndOrderCreation_Loaded(object sender, RoutedEventArgs e)
         {
             if (TSResourceResetHelper.OrderPriceWinBanner == null)
