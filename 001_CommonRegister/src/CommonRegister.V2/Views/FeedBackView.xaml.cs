@@ -139,7 +139,7 @@ namespace CommonRegister.Views
                          {
                              DirectoryInfo directoryInfo = new DirectoryInfo(sourcePath);
                              directoryInfo.CreateSubdirectory("logCut");
-                             FeedBackHelper.CopyFile(sourcePath, logcutPath, @"SendText\README.txt");
+                             FeedBackHelper.CopyFile(sourcePath, logcutPath, ".log");
 
                              //复制文件
                              if (imgNameFileList.Count > 0)

@@ -82,7 +82,7 @@ namespace CommonRegister.Helpers
             }
             if (string.IsNullOrEmpty(fileZipName))
             {
-                fileZipName = "CompressLog.zip";
+                fileZipName = "\\CompressLog.zip";
             }
             else
             {

@@ -15,6 +15,10 @@ namespace CommonRegister.Views.ViewControls
         public BrowserView(BuyObjForScript obj, double webHeight)
         {
             InitializeComponent();
+            browser.ObjectForScripting = obj;
+            gridWeb.Height = webHeight;
+            browser.DocumentComplete += Browser_NavigateSuccess;
+            browser.NavigateError += Browser_NavigateError;
         }
 
         #region 字段变量

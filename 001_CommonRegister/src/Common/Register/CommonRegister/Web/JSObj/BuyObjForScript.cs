@@ -18,6 +18,22 @@ namespace CommonRegister.Web.JSObj
         /// 打开协议地址
         /// </summary>
         public Action<string> ActionGetAgreementUrl { get; set; }
+
+        /// <summary>
+        /// 页面脚本调用：window.external.GetOrderInfo(订单信息JSON)
+        /// </summary>
+        public void GetOrderInfo(string json)
+        {
+            ActionGetOrderInfo?.Invoke(json);
+        }
+
+        /// <summary>
+        /// 页面脚本调用：window.external.GetAgreementUrl(协议地址)
+        /// </summary>
+        public void GetAgreementUrl(string url)
+        {
+            ActionGetAgreementUrl?.Invoke(url);
+        }
     }
 
     /// <summary>
