@@ -26,7 +26,7 @@ namespace HostExample
             base.OnStartup(e);
             // 两个替身服务器的端口：环境变量，缺省为本机的固定端口
             string accountUrl = "http://127.0.0.1:" + Port("ACCOUNT_SERVER_PORT", 5101);
-            string purchaseUrl = "http://127.0.0.1:" + Port("PURCHASE_SERVER_PORT", 5102);
+            string purchaseUrl = "http://127.0.0.1:" + Port("PURCHASE_SERVER_PORT", 5123);
 
             // CommonRegister：ProductInfo 由 exe 旁的 ProductInfo.json 给出（首次用到 ResourceDictionaryHelper 时读入）
             ResourceDictionaryHelper.InitLogger(Logger);
