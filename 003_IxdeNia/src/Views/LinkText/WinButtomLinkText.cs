@@ -1,4 +1,5 @@
 using System.Windows.Controls;
+using IxdeNia.ViewModels.LinkText;
 
 namespace IxdeNia.Views.LinkText
 {
@@ -10,6 +11,7 @@ namespace IxdeNia.Views.LinkText
         public WinButtomLinkText()
         {
             InitializeComponent();
+            this.DataContext = new WinButtomLinkTextModel();
         }
     }
 }

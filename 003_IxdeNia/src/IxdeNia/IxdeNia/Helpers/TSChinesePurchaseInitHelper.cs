@@ -44,7 +44,7 @@ namespace IxdeNia.Helpers
                 List<string> style = new List<string>
                 { UITools.Tools.KX0HrYNeb(8282), "DCstyle.xaml", "DCImgBtnToggleButton.xaml",
                     "DCZBtnCheckBox.xaml", "DCZRadioButton.xaml", UITools.Tools.KX0HrYNeb(8446), "DCDataTemplate.xaml",
-                    "/IxdeNia;component/Styles/DCChinesePurchaseControl.xaml" };
+                    "DCChinesePurchaseControl.xaml" };
                 Uri uri = null;
                 foreach (string s in style)
                 {
@@ -159,12 +159,12 @@ namespace IxdeNia.Helpers
 
                     if (embeddedPurchase.TextboBoxCornerRadius >= 1)
                     {
-                        TSResourceResetHelper.SetWinCornerRadius(new CornerRadius(embeddedPurchase.TextboBoxCornerRadius));
+                        TSResourceResetHelper.SetTextboBoxCornerRadius(new CornerRadius(embeddedPurchase.TextboBoxCornerRadius));
                     }
 
                     if (embeddedPurchase.ButtonCornerRadius >= 1)
                     {
-                        TSResourceResetHelper.SetWinCornerRadius(new CornerRadius(embeddedPurchase.ButtonCornerRadius));
+                        TSResourceResetHelper.SetButtonCornerRadius(new CornerRadius(embeddedPurchase.ButtonCornerRadius));
                     }
 
                     if (embeddedPurchase.WinTopHeight >= 1)
