@@ -459,7 +459,7 @@ namespace CommonRegister.Helpers
                 ret = false;
             else
             {
-                var unionData = ownedDeviceids.Except(devices).ToArray();
+                var unionData = devices.Except(ownedDeviceids).ToArray();
                 if (unionData.Count() == 0)
                     ret = true;
                 else
