@@ -6,6 +6,8 @@ using Xunit;
 
 namespace Product.Tests.CommonRegister
 {
+    // 与同一集合的测试共用 LogHelper 的静态日志，不并行运行
+    [Collection("CommonRegister")]
     public class LogHelperTests
     {
         private class HostLogger : ILogBase

@@ -17,6 +17,7 @@ using Xunit;
 namespace Product.Tests.IxdeNia
 {
     // 购买流程：服务与不碰 WPF 的视图模型逻辑，对着测试自己在空闲回环端口上启动的购买服务器替身
+    [Collection("IxdeNia")]
     public class PurchaseFlowTests : IDisposable
     {
         const string Phone = "13800000001";

@@ -9,6 +9,7 @@ using Xunit;
 namespace Product.Tests.IxdeNia
 {
     // 启动：随库发布的设置文件、GA 上报经宿主的 IGABase、版本与电脑信息（均不碰 WPF）
+    [Collection("IxdeNia")]
     public class StartupTests
     {
         class GARecorder : IGABase
