@@ -133,7 +133,7 @@ namespace CommonRegister.Helpers
             if (!needTips)
                 return;
 
-            if (DialogHelper.IsShowing(typeof(MessageBoxContentSimple)))
+            if (DialogHelper.IsShowing(typeof(MessageBoxView)))
             {
                 viewData.ResultValue = 0;
                 return;
