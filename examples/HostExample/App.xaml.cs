@@ -44,7 +44,7 @@ namespace HostExample
             CommonUrlAction.OpenBrowserAction = url => { Logger.Info("OpenBrowserAction {0}", url); Process.Start(new ProcessStartInfo(url) { UseShellExecute = true }); };
             CommonUrlAction.CompressLog = () => LogFolder;
 
-            // IxdeNia：顺序见 shared/gaps/IxdeNia.md §6.2
+            // IxdeNia：先 InitLogger（同时载入语言、样式字典与设置文件），再 InitGABase、InitRegisters、五个回调，最后产品 pid 与购买服务器地址
             TSChinesePurchaseInitHelper.InitLogger(Logger);
             TSChinesePurchaseInitHelper.InitGABase(new HostGA());
             TSChinesePurchaseInitHelper.InitRegisters(new HostRegisters());

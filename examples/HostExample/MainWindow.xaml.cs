@@ -1,3 +1,6 @@
+using System;
+using System.Text;
+using System.Text.Json;
 using System.Windows;
 using CommonRegister.Helpers;
 using CommonRegister.HelpersInternal;
@@ -15,6 +18,8 @@ namespace HostExample
         {
             InitializeComponent();
         }
+
+        private const string SampleDeviceId = "HOSTEXAMPLE-DEVICE-1";
 
         private static string ProductName
         {
@@ -39,6 +44,52 @@ namespace HostExample
         private void DeviceLimit_Click(object sender, RoutedEventArgs e)
         {
             NewRegisterBuyHelper.ShowDeviceLimitDialog();
+        }
+
+        private void OldDialogs_Click(object sender, RoutedEventArgs e)
+        {
+            RegisterHelper.ShowErrorDialog(this);
+            RegisterHelper.ShowDeviceLimitDialog(new[] { SampleDeviceId }, ProductName, App.Culture, this);
+            txtInfo.Text = "ShowErrorDialog / ShowDeviceLimitDialog closed";
+        }
+
+        /// <summary>
+        /// 宿主可调的查询各调一次（示例值），每次调用与其结果（或异常消息）一行
+        /// </summary>
+        private void Queries_Click(object sender, RoutedEventArgs e)
+        {
+            string[] deviceIds = { SampleDeviceId, "HOSTEXAMPLE-DEVICE-2" };
+            string token = "";
+            StringBuilder info = new StringBuilder();
+            void Call(string name, Func<object> call)
+            {
+                string result;
+                try
+                {
+                    result = JsonSerializer.Serialize(call());
+                }
+                catch (Exception ex)
+                {
+                    result = ex.GetType().Name + ": " + ex.Message;
+                }
+                info.AppendLine(name + " -> " + result);
+            }
+
+            Call("RegisterHelper.IsRegsitered()", () => RegisterHelper.IsRegsitered());
+            Call("RegisterHelper.GetRegisterInfo()", () => { RegisterHelper.GetRegisterInfo(out string email, out string code); return new { email, code }; });
+            Call("RegisterHelper.IsExceedDeviceLimit(ids)", () => RegisterHelper.IsExceedDeviceLimit(deviceIds));
+            Call("RegisterHelper.AddRegisterDevice(id)", () => { RegisterHelper.AddRegisterDevice(SampleDeviceId); return "OK"; });
+            Call("RegisterHelper.AutoRegister(email, code)", () => RegisterHelper.AutoRegister("user@example.com", "SAMPLE-CODE"));
+            Call("RegisterHelper.CheckWebPageUrlOnStart()", () => RegisterHelper.CheckWebPageUrlOnStart());
+            Call("NewRegisterBuyHelper.IsRegisted", () => NewRegisterBuyHelper.IsRegisted);
+            Call("NewRegisterBuyHelper.UserInfo", () => { var user = NewRegisterBuyHelper.UserInfo; token = user?.access_token ?? ""; return user; });
+            Call("NewRegisterBuyHelper.IsExceedDeviceLimit(ids)", () => NewRegisterBuyHelper.IsExceedDeviceLimit(deviceIds));
+            Call("NewRegisterBuyHelper.ExistDeviceID(id)", () => NewRegisterBuyHelper.ExistDeviceID(SampleDeviceId));
+            Call("NewRegisterBuyHelper.ExistDevicesID(ids)", () => NewRegisterBuyHelper.ExistDevicesID(deviceIds));
+            Call("NewRegisterBuyHelper.RefreshAuth(token)", () => NewRegisterBuyHelper.RefreshAuth(token));
+            Call("NewRegisterBuyHelper.Orders(token)", () => NewRegisterBuyHelper.Orders(token));
+            Call("NewRegisterBuyHelper.ProductsPermissions(token)", () => NewRegisterBuyHelper.ProductsPermissions(token));
+            txtInfo.Text = info.ToString();
         }
 
         private void CNBuy_Click(object sender, RoutedEventArgs e)
