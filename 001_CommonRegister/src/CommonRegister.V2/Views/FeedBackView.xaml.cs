@@ -21,7 +21,7 @@ namespace CommonRegister.Views
 {
     public partial class FeedBackView : Window
     {
-        private const string RightToLeftLanguage = "RTL_LANGUAGE_CODE";
+        private const string RightToLeftLanguage = "ar";
 
         public int _pid;
         public CultureInfo _language;
@@ -81,7 +81,7 @@ namespace CommonRegister.Views
             if (string.IsNullOrEmpty(email))
                 return false;
             email = email.Trim();
-            return new Regex(@"^([a-zA-Z0-9_\-\.])+@([a-zA-Z0-9_\-])+((\.[a-zA-Z0-9_-]{2,3}){1,2})$", RegexOptions.IgnoreCase).IsMatch(email);
+            return new Regex(@"^([a-zA-Z0-9_\-\.])+@([a-zA-Z0-9_\-])+((\.[a-zA-Z0-9_-]{2,}){1,2})$", RegexOptions.IgnoreCase).IsMatch(email);
         }
 
         /// <summary>

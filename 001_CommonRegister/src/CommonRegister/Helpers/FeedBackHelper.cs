@@ -45,7 +45,7 @@ namespace CommonRegister.Helpers
                     ((MainViewModel)MainViewModel.Instance).CurrentLanguage = culture;
                     FeedBackView window = (FeedBackView)pView;
                     ((MainViewModel)MainViewModel.Instance).InitImages();
-                    if (culture.TwoLetterISOLanguageName == "RIGHT_TO_LEFT_LANGUAGE")
+                    if (culture.TwoLetterISOLanguageName == "ar")
                     {
                         window.FlowDirection = System.Windows.FlowDirection.RightToLeft;
                     }
@@ -55,8 +55,10 @@ namespace CommonRegister.Helpers
                     }
                     window.ShowDialog();
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    WriteLog("ShowFeedBackWin：" + ex);
+                    throw;
                 }
             });
         }
@@ -132,6 +134,11 @@ namespace CommonRegister.Helpers
             catch (Exception e)
             {
                 Console.WriteLine("Exception during processing {0}", e);
+                LogHelper.WriteExceptionLog("CreateZipFile：", e);
+                if (copy && Directory.Exists(filesPath))
+                {
+                    System.IO.Directory.Delete(filesPath, true);
+                }
             }
         }
 

@@ -29,7 +29,7 @@ namespace CommonRegister.Helpers
         {
             try
             {
-                string logMsg = string.Format(format, paras);
+                string logMsg = paras == null || paras.Length == 0 ? format : string.Format(format, paras);
                 _logger?.Log(logMsg, TS.Base.LogLevel.Info);
             }
             catch (Exception)

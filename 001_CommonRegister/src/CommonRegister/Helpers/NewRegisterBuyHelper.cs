@@ -251,8 +251,8 @@ namespace CommonRegister.Helpers
                 //如果上面没有成功打开，直接在浏览器打开
                 try
                 {
-                    var textquerymanagementobj = new ManagementClass("Win32_Processor");
-                    var instances = textquerymanagementobj.GetInstances();
+                    using var textquerymanagementobj = new ManagementClass("Win32_Processor");
+                    using var instances = textquerymanagementobj.GetInstances();
                     var cpuInfo = string.Empty;
                     foreach (var processor in instances)
                     {

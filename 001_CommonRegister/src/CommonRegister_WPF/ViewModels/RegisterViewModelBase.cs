@@ -113,9 +113,9 @@ namespace CommonRegister.ViewModels {
                 LogHelper.WriteLog("正在运行中，不能执行:" + func.Method.Name + "--" + GetType().Name + "--");
                 return;
             }
+            ViewData.IsRunning = true;
             Task.Factory.StartNew(() => {
                 int res = 0;
-                ViewData.IsRunning = true;
                 ViewData.IsStopping = false;
                 ViewData.ResultValue = 0;
                 try {

@@ -194,7 +194,7 @@ namespace CommonRegister.HelpersInternal
                     }
                     foreach (var name in names)
                     {
-                        privateKey.DeleteValue(name);
+                        privateKey.DeleteValue(name, false);
                     }
                 }
             }

@@ -96,6 +96,7 @@ namespace CommonRegister.HelpersInternal
 
                     post = client.SendAsync(request, HttpCompletionOption.ResponseHeadersRead);
                     post.Wait();
+                    using var response = post.Result;
                     if (post.Result.IsSuccessStatusCode)
                     {
                         return post.Result.Content.ReadAsStringAsync().Result;
@@ -173,7 +174,7 @@ namespace CommonRegister.HelpersInternal
                 status = responseData.Code;
                 string data = responseData.Data;
                 data = ConvertHelper.Decrypt(data);
-                LogHelper.WriteLog("解析数据 -- 解密并取出Data：" + data);
+                LogHelper.WriteLog("解析数据 -- 解密并取出Data");
                 Data = ConvertHelper.DeserializeObject<T>(data);
                 LogHelper.WriteLog("解析数据 -- 反序列化成data成功");
             }

@@ -58,11 +58,16 @@ namespace CommonRegister.Views.ViewControls
         }
         static void NotifyEveryView(Action<ViewControlBase> act)
         {
-            for (int i = 0; i < _lstLoadedView.Count; i++)
+            List<ViewControlBase> lstView;
+            lock (lockobj)
+            {
+                lstView = new List<ViewControlBase>(_lstLoadedView);
+            }
+            for (int i = 0; i < lstView.Count; i++)
             {
                 try
                 {
-                    var view = _lstLoadedView[i];
+                    var view = lstView[i];
 
                     if (act != null) { act(view); }
                 }

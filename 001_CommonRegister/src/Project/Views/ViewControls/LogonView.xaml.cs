@@ -128,7 +128,7 @@ namespace CommonRegister.Views.ViewControls
             {
                 CommonUrlAction.OnGACollect("System", "LogonBt", "BeOldCode");
             }
-            else if (CodeHelper.IsNewVertifyCode(_code))
+            else if (!CodeHelper.IsNewVertifyCode(_code))
             {
                 CommonUrlAction.OnGACollect("Logon", "LogonBt", "CodeError");
             }

@@ -124,10 +124,11 @@ namespace CommonRegister.Helpers
                 }
             }
 
-            XmlReader reader = XmlReader.Create(stream);
+            XmlReader reader = XmlReader.Create(stream, new XmlReaderSettings { CloseInput = true });
 
             if (reader == null || Application.Current == null)
             {
+                reader?.Dispose();
                 return;
             }
             try

@@ -139,7 +139,7 @@ namespace CommonRegister.Models.HttpJsons
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return HashCode.Combine(pcs, total_pcs, used_pcs, devices, total_devices, used_devices, expire_time, parent_pid);
         }
     }
     #endregion

@@ -15,10 +15,10 @@ namespace CommonRegister.ViewModels.NewRegister {
 			if (ViewData.IsGettingPermission)
 				return;
 
+			ViewData.IsGettingPermission = true;
 			MultiThreadRun(EnumCommonRegisterOperateType.GetPermissions, () => {
 				Stopwatch watch = new Stopwatch();
 				watch.Start();
-				ViewData.IsGettingPermission = true;
 
 				int result = HttpClientHelper.GetInfo<AccountPermissionsResponseData>(token, AccountApi.ProductsPermissionsApi, null, p => {
 					if (p == null)
@@ -44,10 +44,10 @@ namespace CommonRegister.ViewModels.NewRegister {
 			if (ViewData.IsGettingOrders)
 				return;
 
+			ViewData.IsGettingOrders = true;
 			MultiThreadRun(EnumCommonRegisterOperateType.GetOrders, () => {
 				Stopwatch watch = new Stopwatch();
 				watch.Start();
-				ViewData.IsGettingOrders = true;
 
 				int result = HttpClientHelper.GetInfo<AccountOrdersResponseData>(token, AccountApi.OrdersApi, null, p => {
 					if (p == null)
