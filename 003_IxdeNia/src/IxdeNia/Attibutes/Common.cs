@@ -89,7 +89,7 @@ namespace IxdeNia.Attibutes
         [AttachedPropertyBrowsableForType(typeof(FrameworkElement))]
         public static string GetTextContent(DependencyObject obj)
         {
-            return ((DependencyObject)obj).GetValue(TextContentProperty).ToString();
+            return ((DependencyObject)obj).GetValue(TextContentProperty)?.ToString();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -104,7 +104,7 @@ namespace IxdeNia.Attibutes
         [AttachedPropertyBrowsableForType(typeof(FrameworkElement))]
         public static string GetTextContentHint(DependencyObject obj)
         {
-            return ((DependencyObject)obj).GetValue(TextContentHintProperty).ToString();
+            return ((DependencyObject)obj).GetValue(TextContentHintProperty)?.ToString();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

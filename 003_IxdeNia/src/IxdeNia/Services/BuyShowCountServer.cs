@@ -76,7 +76,7 @@ namespace IxdeNia.Services
             string fileVer;
             string path = string.Empty;
 
-            var proc = Process.GetCurrentProcess();
+            using var proc = Process.GetCurrentProcess();
             var mainMoudle = proc.MainModule;
             path = mainMoudle.FileName;
             fileVer = string.Empty;

@@ -365,26 +365,27 @@ namespace IxdeNia.ViewModels
             try
             {
                 AidedBase.LogProt?.Info("开启订单状态长查询");
-                _timeoutWatcher = new Stopwatch();
+                var timeoutWatcher = _timeoutWatcher = new Stopwatch();
                 _timeoutWatcher.Start();
                 _isStopFlag = false;
                 Task.Factory.StartNew(() =>
                 {
                     var orderStatus = "";
 
-                    while (_timeoutWatcher.Elapsed.Minutes <= 5)
+                    //每个轮询只看自己的计时器：销毁时它被停下，刷新后新开的轮询不会让旧轮询继续
+                    while (timeoutWatcher.IsRunning && timeoutWatcher.Elapsed.Minutes <= 5)
                     {
+                        Thread.Sleep(5000);
+                        if (!timeoutWatcher.IsRunning) return;
+
                         if (string.IsNullOrEmpty(_orderToken))
                         {
                             AidedBase.LogProt?.Info("订单Token为空");
                             continue;
                         }
 
-                        Thread.Sleep(5000);
-                        if (_isStopFlag) return;
-
                         orderStatus=PayYesOrderDetailSever.GetInstance(_orderToken).StatusCode;
-                        if (_isStopFlag) return;
+                        if (!timeoutWatcher.IsRunning) return;
                         if (orderStatus == "isLOADING")
                         {
                             //异常情况也不能成功
@@ -397,9 +398,9 @@ namespace IxdeNia.ViewModels
 
                         if (orderStatus == "isFailed")
                         {
-                            if (_isStopFlag) return;
+                            if (!timeoutWatcher.IsRunning) return;
                             orderStatus = PayYesOrderDetailSever.GetInstance(_orderToken).StatusCode;
-                            if (_isStopFlag) return;
+                            if (!timeoutWatcher.IsRunning) return;
                             if (orderStatus == "isFailed")
                             {
                                 CurrentModeType = ToastType.OrderFailedFeedBack;

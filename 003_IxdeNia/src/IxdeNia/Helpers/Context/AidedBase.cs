@@ -394,7 +394,9 @@ namespace IxdeNia.Helpers.Context
 			string text = string.Empty;
 			try
 			{
-				foreach (ManagementObject instance in new ManagementClass(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(18690)).GetInstances())
+				using ManagementClass managementClass = new ManagementClass(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(18690));
+				using ManagementObjectCollection instances = managementClass.GetInstances();
+				foreach (ManagementObject instance in instances)
 				{
 					text = instance[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(18568)].ToString().Split(new char[1]
 					{
@@ -415,7 +417,9 @@ namespace IxdeNia.Helpers.Context
 			string result = string.Empty;
 			try
 			{
-				new ManagementObjectSearcher(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(18758)).Get().Cast<ManagementObject>().Select((ManagementObject x) => x.GetPropertyValue(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(25554))).FirstOrDefault();
+				using ManagementObjectSearcher searcher = new ManagementObjectSearcher(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(18758));
+				using ManagementObjectCollection collection = searcher.Get();
+				collection.Cast<ManagementObject>().Select((ManagementObject x) => x.GetPropertyValue(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(25554))).FirstOrDefault();
 				object x2;
 				if (Environment.Is64BitOperatingSystem)
 				{

@@ -114,7 +114,8 @@ namespace IxdeNia.Helpers.Context
 
                             if (task.Result.Headers.Contains("Retry-After"))
                             {
-                                var delay = int.Parse(task.Result.Headers.RetryAfter.ToString());
+                                var retryAfter = task.Result.Headers.RetryAfter;
+                                var delay = Math.Max(0, (int)(retryAfter.Delta ?? retryAfter.Date.Value - DateTimeOffset.Now).TotalSeconds);
 
                                 try
                                 {

@@ -51,7 +51,7 @@ namespace IxdeNia.Helpers.Context {
                     fileStream.Write(bytes, 0, bytes.Length);
                 }
             } catch (Exception ex) {
-                if (null != fileStream) {
+                if (null != fileStream && fileStream.CanWrite) {
                     fileStream.Flush();
                     fileStream.Close();
                     fileStream = null;
