@@ -373,7 +373,7 @@ namespace IxdeNia.ViewModels
                     var orderStatus = "";
 
                     //每个轮询只看自己的计时器：销毁时它被停下，刷新后新开的轮询不会让旧轮询继续
-                    while (timeoutWatcher.IsRunning && timeoutWatcher.Elapsed.Minutes <= 5)
+                    while (timeoutWatcher.Elapsed.Minutes <= 5)
                     {
                         Thread.Sleep(5000);
                         if (!timeoutWatcher.IsRunning) return;
