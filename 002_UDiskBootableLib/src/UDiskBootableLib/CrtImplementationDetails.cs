@@ -6,7 +6,7 @@ using System.Runtime.ConstrainedExecution;
 using System.Security;
 using System.Threading;
 
-namespace b
+namespace CrtImplementationDetails
 {
 	internal class ModuleUninitializer : Stack
 	{
@@ -21,8 +21,7 @@ namespace b
 			RuntimeHelpers.PrepareConstrainedRegions();
 			try
 			{
-				object __obj = @lock;
-				Monitor.Enter(__obj, ref lockTaken);
+				Monitor.Enter(@lock, ref lockTaken);
 				RuntimeHelpers.PrepareDelegate(handler);
 				base.Push(handler);
 			}
@@ -51,24 +50,10 @@ namespace b
 			RuntimeHelpers.PrepareConstrainedRegions();
 			try
 			{
-				object __obj = @lock;
-				Monitor.Enter(__obj, ref lockTaken);
-				IEnumerator enumerator = GetEnumerator();
-				try
+				Monitor.Enter(@lock, ref lockTaken);
+				foreach (EventHandler eventHandler in this)
 				{
-					while (enumerator.MoveNext())
-					{
-						EventHandler eventHandler = (EventHandler)enumerator.Current;
-						eventHandler(source, arguments);
-					}
-				}
-				finally
-				{
-					IDisposable disposable = enumerator as IDisposable;
-					if (disposable != null)
-					{
-						disposable.Dispose();
-					}
+					eventHandler(source, arguments);
 				}
 			}
 			finally
@@ -84,7 +69,7 @@ namespace b
 public class StringConverter
 {
 }
-namespace b
+namespace CrtImplementationDetails
 {
 	[Serializable]
 	internal class OpenMPWithMultipleAppdomainsException : Exception

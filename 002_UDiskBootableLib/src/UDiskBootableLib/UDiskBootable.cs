@@ -2,8 +2,6 @@ using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System;
-using Microsoft.Win32;
-using System.Security.Cryptography;
 
 namespace BurnIsoManager
 {
@@ -138,27 +136,13 @@ namespace BurnIsoManager
 
         public void OnCompleted()
         {
-            BurnIsoCompletedEventHandler burnIsoCompletedEvent = null;
-            burnIsoCompletedEvent = raise_BurnIsoCompletedEvent;
-
-            BurnIsoCompletedEventHandler BurnIsoCompletedEvent = burnIsoCompletedEvent;
-            if (BurnIsoCompletedEvent != null)
-            {
-                BurnIsoCompletedEvent(this);
-            }
+            raise_BurnIsoCompletedEvent(this);
         }
 
 
         public void OnSuccessed()
         {
-            BurnIsoSuccessedEventHandler burnIsoSuccessedEvent = null;
-            burnIsoSuccessedEvent = raise_BurnIsoSuccessedEvent;
-
-            BurnIsoSuccessedEventHandler BurnIsoSuccessedEvent = burnIsoSuccessedEvent;
-            if (BurnIsoSuccessedEvent != null)
-            {
-                BurnIsoSuccessedEvent(this);
-            }
+            raise_BurnIsoSuccessedEvent(this);
         }
 
 
@@ -169,14 +153,7 @@ namespace BurnIsoManager
 
         public void OnFailed(uint iErrorCode)
         {
-            BurnIsoFailedEventHandler burnIsoFailedEvent = null;
-            burnIsoFailedEvent = raise_BurnIsoFailedEvent;
-
-            BurnIsoFailedEventHandler BurnIsoFailedEvent = burnIsoFailedEvent;
-            if (BurnIsoFailedEvent != null)
-            {
-                BurnIsoFailedEvent(this, (ERROR_CODE)iErrorCode);
-            }
+            raise_BurnIsoFailedEvent(this, (ERROR_CODE)iErrorCode);
         }
 
 
@@ -184,19 +161,10 @@ namespace BurnIsoManager
         {
             BurnIsoProgressEventArgs burnIsoProgressEventArgs = new BurnIsoProgressEventArgs();
 
-            BurnIsoProgressEventHandler burnIsoProgressEvent = null;
-
             burnIsoProgressEventArgs.ActionType = actionType;
             burnIsoProgressEventArgs.ProgressValue = fRate;
 
-            burnIsoProgressEvent = raise_BurnIsoProgressEvent;
-
-
-            BurnIsoProgressEventHandler BurnIsoProgressEvent = burnIsoProgressEvent;
-            if (BurnIsoProgressEvent != null)
-            {
-                BurnIsoProgressEvent(this, burnIsoProgressEventArgs);
-            }
+            raise_BurnIsoProgressEvent(this, burnIsoProgressEventArgs);
         }
 
         protected void raise_BurnIsoCompletedEvent(object sender)

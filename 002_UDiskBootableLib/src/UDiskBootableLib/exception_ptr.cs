@@ -11,13 +11,13 @@ namespace std
 		[SpecialName]
 		public static unsafe void CopyFrom(exception_ptr* destination, exception_ptr* source)
 		{
-			Module1.__ExceptionPtrCopy((void*)destination, (void*)source);
+			Module1.__ExceptionPtrCopy(destination, source);
 		}
 
 		[SpecialName]
 		public static unsafe void Destroy(exception_ptr* pointer)
 		{
-			Module1.__ExceptionPtrDestroy((void*)pointer);
+			Module1.__ExceptionPtrDestroy(pointer);
 		}
 	}
 }
