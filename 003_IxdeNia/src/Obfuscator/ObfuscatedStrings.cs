@@ -1,11 +1,11 @@
 using System.Collections.Generic;
 
-namespace vJiGl01UUJfXfNWas3
+namespace Obfuscator
 {
     /// <summary>
     /// 混淆器字符串表(按编号取字符串)
     /// </summary>
-    internal static class DyyVDbaRvM1YfIq9il
+    internal static class ObfuscatedStrings
     {
         private static readonly Dictionary<int, string> Strings = new Dictionary<int, string>
         {
@@ -53,7 +53,7 @@ namespace vJiGl01UUJfXfNWas3
             { 25554, "UUID" }
         };
 
-        internal static string KX0HrYNeb(int id)
+        internal static string Get(int id)
         {
             return Strings[id];
         }
@@ -67,9 +67,9 @@ namespace UITools
     /// </summary>
     internal static class Tools
     {
-        internal static string KX0HrYNeb(int id)
+        internal static string Get(int id)
         {
-            return vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(id);
+            return Obfuscator.ObfuscatedStrings.Get(id);
         }
     }
 }

@@ -2,14 +2,14 @@ using System;
 using System.Collections;
 using IxdeNia.Helpers.Context;
 
-namespace c5uHW3cSW8ou55rAF3
+namespace Obfuscator
 {
     /// <summary>
     /// 混淆器元数据标记到类型的映射(AidedBase.ReadJsonObjectKey 的动态调用点使用)
     /// </summary>
-    internal static class KKr6hZkjvwWjdm9A4Z
+    internal static class TypeTokens
     {
-        internal static RuntimeTypeHandle qcIRCJhSJfQMt(int token)
+        internal static RuntimeTypeHandle Resolve(int token)
         {
             switch (token)
             {

@@ -13,7 +13,7 @@ namespace IxdeNia.Helpers
         {
             try
             {
-                Context.AidedBase.LogProt?.Info(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(9344));
+                Context.AidedBase.LogProt?.Info(Obfuscator.ObfuscatedStrings.Get(9344));
                 Views.BuyProductComboPayView __Window = new Views.BuyProductComboPayView();
                 __Window.DataContext = new ViewModels.BuyProductComboPayViewModel(cartmsg, payment, __Window);
                 __Window.ShowInTaskbar = false;
@@ -24,7 +24,7 @@ namespace IxdeNia.Helpers
             }
             catch (Exception ex)
             {
-                Context.AidedBase.LogProt?.Error(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(9410), ex);
+                Context.AidedBase.LogProt?.Error(Obfuscator.ObfuscatedStrings.Get(9410), ex);
             }
         }
 
@@ -36,7 +36,7 @@ namespace IxdeNia.Helpers
         {
             try
             {
-                Context.AidedBase.LogProt?.Info(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(9466));
+                Context.AidedBase.LogProt?.Info(Obfuscator.ObfuscatedStrings.Get(9466));
                 Views.ActivationAndOrderDetailView __Window = new Views.ActivationAndOrderDetailView();
                 __Window.DataContext = new ViewModels.ActivationAndOrderDetailViewModel(order);
                 __Window.ShowInTaskbar = false;
@@ -47,7 +47,7 @@ namespace IxdeNia.Helpers
             }
             catch (Exception ex)
             {
-                Context.AidedBase.LogProt?.Error(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(9540), ex);
+                Context.AidedBase.LogProt?.Error(Obfuscator.ObfuscatedStrings.Get(9540), ex);
             }
         }
 
@@ -57,7 +57,7 @@ namespace IxdeNia.Helpers
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static bool ShowMassageDialog(Window window, string select = "UserDealPrivacyPolicy")
         {
-            Context.AidedBase.LogProt?.Info(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(9604) + select);
+            Context.AidedBase.LogProt?.Info(Obfuscator.ObfuscatedStrings.Get(9604) + select);
             Views.LinkText.WinMessageForm winMessageForm = new Views.LinkText.WinMessageForm();
             winMessageForm.DataContext = new ViewModels.LinkText.WinMessageFormModel(select);
             winMessageForm.ShowInTaskbar = false;
@@ -80,9 +80,9 @@ namespace IxdeNia.Helpers
             }
             catch (Exception ex)
             {
-                Context.AidedBase.LogProt?.Error(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(9656), ex);
+                Context.AidedBase.LogProt?.Error(Obfuscator.ObfuscatedStrings.Get(9656), ex);
             }
-            return vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(9718);
+            return Obfuscator.ObfuscatedStrings.Get(9718);
         }
 
         /// <summary>
@@ -91,7 +91,7 @@ namespace IxdeNia.Helpers
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static string GetComputerInformation()
         {
-            Context.AidedBase.LogProt?.Info(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(9736));
+            Context.AidedBase.LogProt?.Info(Obfuscator.ObfuscatedStrings.Get(9736));
             return Context.AidedBase.ComputerInformation().Trim();
         }
 
@@ -104,7 +104,7 @@ namespace IxdeNia.Helpers
         {
             try
             {
-                Context.AidedBase.LogProt?.Info(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(9228));
+                Context.AidedBase.LogProt?.Info(Obfuscator.ObfuscatedStrings.Get(9228));
                 Services.BuyShowCountServer.InitServer(Context.AidedBase.ProductMinPid);
                 Context.GAHelpers.GAOpenBuyDialog();
                 IxdeNia.Views.PriceAndOrderCreationView view = new IxdeNia.Views.PriceAndOrderCreationView();
@@ -119,7 +119,7 @@ namespace IxdeNia.Helpers
             }
             catch (Exception ex)
             {
-                Context.AidedBase.LogProt?.Error(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(9302), ex);
+                Context.AidedBase.LogProt?.Error(Obfuscator.ObfuscatedStrings.Get(9302), ex);
             }
         }
     }

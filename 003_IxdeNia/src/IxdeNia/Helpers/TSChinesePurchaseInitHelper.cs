@@ -40,10 +40,10 @@ namespace IxdeNia.Helpers
             InitLanguageResource();
             try
             {
-                Helpers.Context.AidedBase.LogProt?.Info(UITools.Tools.KX0HrYNeb(8238));
+                Helpers.Context.AidedBase.LogProt?.Info(UITools.Tools.Get(8238));
                 List<string> style = new List<string>
-                { UITools.Tools.KX0HrYNeb(8282), "DCstyle.xaml", "DCImgBtnToggleButton.xaml",
-                    "DCZBtnCheckBox.xaml", "DCZRadioButton.xaml", UITools.Tools.KX0HrYNeb(8446), "DCDataTemplate.xaml",
+                { UITools.Tools.Get(8282), "DCstyle.xaml", "DCImgBtnToggleButton.xaml",
+                    "DCZBtnCheckBox.xaml", "DCZRadioButton.xaml", UITools.Tools.Get(8446), "DCDataTemplate.xaml",
                     "DCChinesePurchaseControl.xaml" };
                 Uri uri = null;
                 foreach (string s in style)
@@ -134,7 +134,7 @@ namespace IxdeNia.Helpers
             try
             {
                 EmbeddedPurchase embeddedPurchase = null;
-                Helpers.Context.AidedBase.LogProt?.Info(UITools.Tools.KX0HrYNeb(8870));
+                Helpers.Context.AidedBase.LogProt?.Info(UITools.Tools.Get(8870));
 
                 StyleResource styleResource = Context.AidedBase.ReadJson<StyleResource>("./buypop/AceBackup.Setting");
                 TSResourceResetHelper.SetProProductName(styleResource?.Common?.product_name);
@@ -247,7 +247,7 @@ namespace IxdeNia.Helpers
             }
             catch (Exception e)
             {
-                Helpers.Context.AidedBase.LogProt?.Error(UITools.Tools.KX0HrYNeb(8996), e);
+                Helpers.Context.AidedBase.LogProt?.Error(UITools.Tools.Get(8996), e);
             }
         }
         internal static void LoadDialogStyleCombo(EmbeddedPurchase dialogStyle)
@@ -411,7 +411,7 @@ namespace IxdeNia.Helpers
             }
             catch (Exception e)
             {
-                Helpers.Context.AidedBase.LogProt?.Error(UITools.Tools.KX0HrYNeb(9038), e);
+                Helpers.Context.AidedBase.LogProt?.Error(UITools.Tools.Get(9038), e);
             }
         }
         internal static void LoadDialogStyleMinor(EmbeddedPurchase dialogStyle)
@@ -516,7 +516,7 @@ namespace IxdeNia.Helpers
             }
             catch (Exception e)
             {
-                Helpers.Context.AidedBase.LogProt?.Error(UITools.Tools.KX0HrYNeb(9084), e);
+                Helpers.Context.AidedBase.LogProt?.Error(UITools.Tools.Get(9084), e);
             }
         }
         internal static void LoadDialogStylePay(EmbeddedPurchase dialogStyle)
@@ -559,7 +559,7 @@ namespace IxdeNia.Helpers
             }
             catch (Exception e)
             {
-                Helpers.Context.AidedBase.LogProt?.Error(UITools.Tools.KX0HrYNeb(9130), e);
+                Helpers.Context.AidedBase.LogProt?.Error(UITools.Tools.Get(9130), e);
             }
         }
         internal static void LoadDialogStyleActivation(EmbeddedPurchase dialogStyle)
@@ -630,7 +630,7 @@ namespace IxdeNia.Helpers
             }
             catch (Exception e)
             {
-                Helpers.Context.AidedBase.LogProt?.Error(UITools.Tools.KX0HrYNeb(9172), e);
+                Helpers.Context.AidedBase.LogProt?.Error(UITools.Tools.Get(9172), e);
             }
         }
     }

@@ -222,7 +222,7 @@ namespace IxdeNia.Helpers.Context
 			}
 			catch (Exception ex)
 			{
-				LogProt?.Error(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(18388), ex);
+				LogProt?.Error(Obfuscator.ObfuscatedStrings.Get(18388), ex);
 			}
 		}
 
@@ -242,7 +242,7 @@ namespace IxdeNia.Helpers.Context
 			}
 			catch (Exception ex)
 			{
-				LogProt?.Error(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(18428), ex);
+				LogProt?.Error(Obfuscator.ObfuscatedStrings.Get(18428), ex);
 			}
 		}
 
@@ -250,14 +250,14 @@ namespace IxdeNia.Helpers.Context
 		internal static SolidColorBrush GetColorBrush(string color)
 		{
 			BrushConverter brushConverter = new BrushConverter();
-			SolidColorBrush solidColorBrush = (SolidColorBrush)brushConverter.ConvertFromString(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(18458));
+			SolidColorBrush solidColorBrush = (SolidColorBrush)brushConverter.ConvertFromString(Obfuscator.ObfuscatedStrings.Get(18458));
 			try
 			{
 				solidColorBrush = (SolidColorBrush)brushConverter.ConvertFromString(color);
 			}
 			catch (Exception ex)
 			{
-				LogProt?.Error(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(18476), ex);
+				LogProt?.Error(Obfuscator.ObfuscatedStrings.Get(18476), ex);
 			}
 			return solidColorBrush;
 		}
@@ -265,14 +265,14 @@ namespace IxdeNia.Helpers.Context
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static Color GetStrColor(string color)
 		{
-			Color color2 = (Color)ColorConverter.ConvertFromString(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(18506));
+			Color color2 = (Color)ColorConverter.ConvertFromString(Obfuscator.ObfuscatedStrings.Get(18506));
 			try
 			{
 				color2 = (Color)ColorConverter.ConvertFromString(color);
 			}
 			catch (Exception ex)
 			{
-				LogProt?.Error(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(18524), ex);
+				LogProt?.Error(Obfuscator.ObfuscatedStrings.Get(18524), ex);
 			}
 			return color2;
 		}
@@ -295,7 +295,7 @@ namespace IxdeNia.Helpers.Context
 				bool flag = true;
 				foreach (KeyValuePair<string, string> pair in pairs)
 				{
-					text = (flag ? (vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(18550) + pair.Key + vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(18556) + pair.Value) : (text + vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(18562) + pair.Key + vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(18556) + pair.Value));
+					text = (flag ? (Obfuscator.ObfuscatedStrings.Get(18550) + pair.Key + Obfuscator.ObfuscatedStrings.Get(18556) + pair.Value) : (text + Obfuscator.ObfuscatedStrings.Get(18562) + pair.Key + Obfuscator.ObfuscatedStrings.Get(18556) + pair.Value));
 					flag = false;
 				}
 			}
@@ -348,7 +348,7 @@ namespace IxdeNia.Helpers.Context
 					}
 					if (JsonCallSites.KeyMember == null)
 					{
-						JsonCallSites.KeyMember = CallSite<Func<CallSite, object, object>>.Create(Microsoft.CSharp.RuntimeBinder.Binder.GetMember(CSharpBinderFlags.None, vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(18568), ResolveType(33554485), new CSharpArgumentInfo[1]
+						JsonCallSites.KeyMember = CallSite<Func<CallSite, object, object>>.Create(Microsoft.CSharp.RuntimeBinder.Binder.GetMember(CSharpBinderFlags.None, Obfuscator.ObfuscatedStrings.Get(18568), ResolveType(33554485), new CSharpArgumentInfo[1]
 						{
 							CSharpArgumentInfo.Create(CSharpArgumentInfoFlags.None, null)
 						}));
@@ -363,7 +363,7 @@ namespace IxdeNia.Helpers.Context
 					}
 					if (JsonCallSites.InvokeStatic == null)
 					{
-						JsonCallSites.InvokeStatic = CallSite<Func<CallSite, Type, object, object>>.Create(Microsoft.CSharp.RuntimeBinder.Binder.InvokeMember(CSharpBinderFlags.None, vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(18580), null, ResolveType(33554485), new CSharpArgumentInfo[2]
+						JsonCallSites.InvokeStatic = CallSite<Func<CallSite, Type, object, object>>.Create(Microsoft.CSharp.RuntimeBinder.Binder.InvokeMember(CSharpBinderFlags.None, Obfuscator.ObfuscatedStrings.Get(18580), null, ResolveType(33554485), new CSharpArgumentInfo[2]
 						{
 							CSharpArgumentInfo.Create(CSharpArgumentInfoFlags.UseCompileTimeType | CSharpArgumentInfoFlags.IsStaticType, null),
 							CSharpArgumentInfo.Create(CSharpArgumentInfoFlags.None, null)
@@ -372,7 +372,7 @@ namespace IxdeNia.Helpers.Context
 					Type staticType = ResolveType(16777311);
 					if (JsonCallSites.ValueMember == null)
 					{
-						JsonCallSites.ValueMember = CallSite<Func<CallSite, object, object>>.Create(Microsoft.CSharp.RuntimeBinder.Binder.GetMember(CSharpBinderFlags.None, vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(18614), ResolveType(33554485), new CSharpArgumentInfo[1]
+						JsonCallSites.ValueMember = CallSite<Func<CallSite, object, object>>.Create(Microsoft.CSharp.RuntimeBinder.Binder.GetMember(CSharpBinderFlags.None, Obfuscator.ObfuscatedStrings.Get(18614), ResolveType(33554485), new CSharpArgumentInfo[1]
 						{
 							CSharpArgumentInfo.Create(CSharpArgumentInfoFlags.None, null)
 						}));
@@ -383,7 +383,7 @@ namespace IxdeNia.Helpers.Context
 			}
 			catch (Exception ex)
 			{
-				LogProt?.Info(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(18628) + ex.Message, new object[0]);
+				LogProt?.Info(Obfuscator.ObfuscatedStrings.Get(18628) + ex.Message, new object[0]);
 			}
 			return text;
 		}
@@ -394,14 +394,14 @@ namespace IxdeNia.Helpers.Context
 			string text = string.Empty;
 			try
 			{
-				using ManagementClass managementClass = new ManagementClass(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(18690));
+				using ManagementClass managementClass = new ManagementClass(Obfuscator.ObfuscatedStrings.Get(18690));
 				using ManagementObjectCollection instances = managementClass.GetInstances();
 				foreach (ManagementObject instance in instances)
 				{
-					text = instance[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(18568)].ToString().Split(new char[1]
+					text = instance[Obfuscator.ObfuscatedStrings.Get(18568)].ToString().Split(new char[1]
 					{
 						'|'
-					})[0].Replace(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(18736), "");
+					})[0].Replace(Obfuscator.ObfuscatedStrings.Get(18736), "");
 				}
 				return text;
 			}
@@ -417,23 +417,23 @@ namespace IxdeNia.Helpers.Context
 			string result = string.Empty;
 			try
 			{
-				using ManagementObjectSearcher searcher = new ManagementObjectSearcher(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(18758));
+				using ManagementObjectSearcher searcher = new ManagementObjectSearcher(Obfuscator.ObfuscatedStrings.Get(18758));
 				using ManagementObjectCollection collection = searcher.Get();
-				collection.Cast<ManagementObject>().Select((ManagementObject x) => x.GetPropertyValue(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(25554))).FirstOrDefault();
+				collection.Cast<ManagementObject>().Select((ManagementObject x) => x.GetPropertyValue(Obfuscator.ObfuscatedStrings.Get(25554))).FirstOrDefault();
 				object x2;
 				if (Environment.Is64BitOperatingSystem)
 				{
-					x2 = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(18852);
+					x2 = Obfuscator.ObfuscatedStrings.Get(18852);
 				}
 				else
 				{
-					x2 = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(18844);
+					x2 = Obfuscator.ObfuscatedStrings.Get(18844);
 				}
 				result = (string)x2;
 			}
 			catch
 			{
-				result = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(18860);
+				result = Obfuscator.ObfuscatedStrings.Get(18860);
 			}
 			return result;
 		}
@@ -441,10 +441,10 @@ namespace IxdeNia.Helpers.Context
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static string ComputerInformation()
 		{
-			string text = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(18872);
+			string text = Obfuscator.ObfuscatedStrings.Get(18872);
 			try
 			{
-				text = (ComputerOS_Version() + vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(4962) + ComputerNumber()).Trim();
+				text = (ComputerOS_Version() + Obfuscator.ObfuscatedStrings.Get(4962) + ComputerNumber()).Trim();
 				return text;
 			}
 			catch
@@ -462,11 +462,11 @@ namespace IxdeNia.Helpers.Context
 				string text = "";
 				if (color.ToString().Length == 7)
 				{
-					text = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(18884) + value + color.ToString().Substring(1, 6);
+					text = Obfuscator.ObfuscatedStrings.Get(18884) + value + color.ToString().Substring(1, 6);
 				}
 				else if (color.ToString().Length == 9)
 				{
-					text = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(18884) + value + color.ToString().Substring(3, 6);
+					text = Obfuscator.ObfuscatedStrings.Get(18884) + value + color.ToString().Substring(3, 6);
 				}
 				if (!string.IsNullOrEmpty(text))
 				{
@@ -482,7 +482,7 @@ namespace IxdeNia.Helpers.Context
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private static Type ResolveType(int token)
 		{
-			return Type.GetTypeFromHandle(c5uHW3cSW8ou55rAF3.KKr6hZkjvwWjdm9A4Z.qcIRCJhSJfQMt(token));
+			return Type.GetTypeFromHandle(Obfuscator.TypeTokens.Resolve(token));
 		}
 
 		private static class JsonCallSites
