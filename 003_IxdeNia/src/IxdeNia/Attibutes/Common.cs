@@ -29,13 +29,13 @@ namespace IxdeNia.Attibutes
         [AttachedPropertyBrowsableForType(typeof(FrameworkElement))]
         public static CornerRadius GetCornerRadius(DependencyObject obj)
         {
-            return (CornerRadius)((DependencyObject)obj).GetValue(CornerRadiusProperty);
+            return (CornerRadius)obj.GetValue(CornerRadiusProperty);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void SetCornerRadius(DependencyObject obj, CornerRadius value)
         {
-            ((DependencyObject)obj).SetValue(CornerRadiusProperty, value);
+            obj.SetValue(CornerRadiusProperty, value);
         }
         #endregion
 
@@ -44,13 +44,13 @@ namespace IxdeNia.Attibutes
         [AttachedPropertyBrowsableForType(typeof(FrameworkElement))]
         public static ImageSource GetSource(DependencyObject obj)
         {
-            return (ImageSource)((DependencyObject)obj).GetValue(SourceProperty);
+            return (ImageSource)obj.GetValue(SourceProperty);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void SetSource(DependencyObject obj, ImageSource value)
         {
-            ((DependencyObject)obj).SetValue(SourceProperty, value);
+            obj.SetValue(SourceProperty, value);
         }
         #endregion
 
@@ -59,13 +59,13 @@ namespace IxdeNia.Attibutes
         [AttachedPropertyBrowsableForType(typeof(FrameworkElement))]
         public static Visibility GetVisibility(DependencyObject obj)
         {
-            return (Visibility)((DependencyObject)obj).GetValue(VisibilityProperty);
+            return (Visibility)obj.GetValue(VisibilityProperty);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void SetVisibility(DependencyObject obj, Visibility value)
         {
-            ((DependencyObject)obj).SetValue(VisibilityProperty, value);
+            obj.SetValue(VisibilityProperty, value);
         }
         #endregion
 
@@ -74,13 +74,13 @@ namespace IxdeNia.Attibutes
         [AttachedPropertyBrowsableForType(typeof(FrameworkElement))]
         public static CornerRadius GetTextboBoxCornerRadius(DependencyObject obj)
         {
-            return (CornerRadius)((DependencyObject)obj).GetValue(TextboBoxCornerRadiusProperty);
+            return (CornerRadius)obj.GetValue(TextboBoxCornerRadiusProperty);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void SetTextboBoxCornerRadius(DependencyObject obj, CornerRadius value)
         {
-            ((DependencyObject)obj).SetValue(TextboBoxCornerRadiusProperty, value);
+            obj.SetValue(TextboBoxCornerRadiusProperty, value);
         }
         #endregion
 
@@ -89,13 +89,13 @@ namespace IxdeNia.Attibutes
         [AttachedPropertyBrowsableForType(typeof(FrameworkElement))]
         public static string GetTextContent(DependencyObject obj)
         {
-            return ((DependencyObject)obj).GetValue(TextContentProperty)?.ToString();
+            return obj.GetValue(TextContentProperty)?.ToString();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void SetTextContent(DependencyObject obj, string value)
         {
-            ((DependencyObject)obj).SetValue(TextContentProperty, value);
+            obj.SetValue(TextContentProperty, value);
         }
         #endregion
 
@@ -104,13 +104,13 @@ namespace IxdeNia.Attibutes
         [AttachedPropertyBrowsableForType(typeof(FrameworkElement))]
         public static string GetTextContentHint(DependencyObject obj)
         {
-            return ((DependencyObject)obj).GetValue(TextContentHintProperty)?.ToString();
+            return obj.GetValue(TextContentHintProperty)?.ToString();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void SetTextContentHint(DependencyObject obj, string value)
         {
-            ((DependencyObject)obj).SetValue(TextContentHintProperty, value);
+            obj.SetValue(TextContentHintProperty, value);
         }
         #endregion
 
@@ -119,13 +119,13 @@ namespace IxdeNia.Attibutes
         [AttachedPropertyBrowsableForType(typeof(FrameworkElement))]
         public static bool GetVisibilityBool(DependencyObject obj)
         {
-            return (bool)((DependencyObject)obj).GetValue(VisibilityBoolProperty);
+            return (bool)obj.GetValue(VisibilityBoolProperty);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void SetVisibilityBool(DependencyObject obj, bool value)
         {
-            ((DependencyObject)obj).SetValue(VisibilityBoolProperty, value);
+            obj.SetValue(VisibilityBoolProperty, value);
         }
         #endregion
 
@@ -134,13 +134,13 @@ namespace IxdeNia.Attibutes
         [AttachedPropertyBrowsableForType(typeof(FrameworkElement))]
         public static CornerRadius GetBtnCornerRadius(DependencyObject obj)
         {
-            return (CornerRadius)((DependencyObject)obj).GetValue(BtnCornerRadiusProperty);
+            return (CornerRadius)obj.GetValue(BtnCornerRadiusProperty);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void SetBtnCornerRadius(DependencyObject obj, CornerRadius value)
         {
-            ((DependencyObject)obj).SetValue(BtnCornerRadiusProperty, value);
+            obj.SetValue(BtnCornerRadiusProperty, value);
         }
         #endregion
 
@@ -149,13 +149,13 @@ namespace IxdeNia.Attibutes
         [AttachedPropertyBrowsableForType(typeof(FrameworkElement))]
         public static CornerRadius GetCornerComboRadius(DependencyObject obj)
         {
-            return (CornerRadius)((DependencyObject)obj).GetValue(CornerComboRadiusProperty);
+            return (CornerRadius)obj.GetValue(CornerComboRadiusProperty);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void SetCornerComboRadius(DependencyObject obj, CornerRadius value)
         {
-            ((DependencyObject)obj).SetValue(CornerComboRadiusProperty, value);
+            obj.SetValue(CornerComboRadiusProperty, value);
         }
         #endregion 
         #endregion

@@ -420,16 +420,16 @@ namespace IxdeNia.Helpers.Context
 				using ManagementObjectSearcher searcher = new ManagementObjectSearcher(Obfuscator.ObfuscatedStrings.Get(18758));
 				using ManagementObjectCollection collection = searcher.Get();
 				collection.Cast<ManagementObject>().Select((ManagementObject x) => x.GetPropertyValue(Obfuscator.ObfuscatedStrings.Get(25554))).FirstOrDefault();
-				object x2;
+				string bitness;
 				if (Environment.Is64BitOperatingSystem)
 				{
-					x2 = Obfuscator.ObfuscatedStrings.Get(18852);
+					bitness = Obfuscator.ObfuscatedStrings.Get(18852);
 				}
 				else
 				{
-					x2 = Obfuscator.ObfuscatedStrings.Get(18844);
+					bitness = Obfuscator.ObfuscatedStrings.Get(18844);
 				}
-				result = (string)x2;
+				result = bitness;
 			}
 			catch
 			{
