@@ -64,8 +64,7 @@ namespace IxdeNia.Helpers
             winMessageForm.Owner = window;
             winMessageForm.WindowStartupLocation = WindowStartupLocation.CenterOwner;
             Attibutes.CommonAttribute.SetCornerRadius(winMessageForm, TSResourceResetHelper.WinCornerRadius);
-            bool? result = winMessageForm.ShowDialog();
-            return result == true;
+            return winMessageForm.ShowDialog() == true;
         }
 
         /// <summary>

@@ -45,10 +45,9 @@ namespace IxdeNia.Helpers
                 { UITools.Tools.Get(8282), "DCstyle.xaml", "DCImgBtnToggleButton.xaml",
                     "DCZBtnCheckBox.xaml", "DCZRadioButton.xaml", UITools.Tools.Get(8446), "DCDataTemplate.xaml",
                     "DCChinesePurchaseControl.xaml" };
-                Uri uri = null;
                 foreach (string s in style)
                 {
-                    uri = new Uri("/IxdeNia;component/Styles/" + s,
+                    Uri uri = new Uri("/IxdeNia;component/Styles/" + s,
                         UriKind.RelativeOrAbsolute);
                     Application.Current.Resources.MergedDictionaries.Add(new ResourceDictionary { Source = uri });
                 }
@@ -133,14 +132,13 @@ namespace IxdeNia.Helpers
         {
             try
             {
-                EmbeddedPurchase embeddedPurchase = null;
                 Helpers.Context.AidedBase.LogProt?.Info(UITools.Tools.Get(8870));
 
                 StyleResource styleResource = Context.AidedBase.ReadJson<StyleResource>("./buypop/AceBackup.Setting");
                 TSResourceResetHelper.SetProProductName(styleResource?.Common?.product_name);
                 Services.BuyShowCountServer.ProducterNmae = styleResource?.Common?.product_name;
                 Services.BuyShowCountServer.BuyCountuRL = styleResource?.EmbeddedPurchases?.ShowBuyUrl;
-                embeddedPurchase = styleResource?.EmbeddedPurchases;
+                EmbeddedPurchase embeddedPurchase = styleResource?.EmbeddedPurchases;
 
                 if (embeddedPurchase != null)
                 {

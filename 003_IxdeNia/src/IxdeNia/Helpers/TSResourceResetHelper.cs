@@ -121,8 +121,7 @@ namespace IxdeNia.Helpers
     [MethodImpl(MethodImplOptions.NoInlining)]
     internal static void SetAccentcolor(string color)
     {
-      var newThemeColor = default(Color);
-      newThemeColor = GetStrColor(color);
+      var newThemeColor = GetStrColor(color);
       //主色
       ResetResource("AccentColor", newThemeColor);
       ResetResource("ProjectionContentBackCheckedColorStart", newThemeColor);

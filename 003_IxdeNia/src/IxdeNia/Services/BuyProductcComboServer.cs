@@ -163,11 +163,7 @@ namespace IxdeNia.Services
             }
             catch (Exception ex)
             {
-                TS.Base.ILogBase lh = AidedBase.LogProt;
-                if (lh == null)
-                {
-                }
-                else lh.Error("获取当前投屏位置参数", ex);
+                AidedBase.LogProt?.Error("获取当前投屏位置参数", ex);
                 judge = string.Empty;
             }
             return judge;

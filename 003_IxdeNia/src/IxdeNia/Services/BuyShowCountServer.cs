@@ -77,8 +77,7 @@ namespace IxdeNia.Services
             string path = string.Empty;
 
             using var proc = Process.GetCurrentProcess();
-            var mainMoudle = proc.MainModule;
-            path = mainMoudle.FileName;
+            path = proc.MainModule.FileName;
             fileVer = string.Empty;
 
             try

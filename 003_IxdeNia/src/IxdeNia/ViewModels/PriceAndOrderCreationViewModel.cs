@@ -259,7 +259,7 @@ namespace IxdeNia.ViewModels
         /// <summary>
         ///     判断产品是否为空
         /// </summary>
-        public bool ImageControl => TSResourceResetHelper.OrderPriceWinBanner != null ? true : false;
+        public bool ImageControl => TSResourceResetHelper.OrderPriceWinBanner != null;
 
 
         #region 是否接受条款
@@ -769,9 +769,8 @@ namespace IxdeNia.ViewModels
             {
                 return new RelayCommand<TextBox>((p) =>
                 {
-                    TextBox tb = p;
                     Keyboard.ClearFocus();
-                    tb.Focus();
+                    p.Focus();
                 });
             }
         }
@@ -854,7 +853,7 @@ namespace IxdeNia.ViewModels
 
                         //商品切换按钮创建
                         _maxPage = combo.Count % 3 > 0 ? combo.Count / 3 + 1 : combo.Count / 3;
-                        IsRightSwitch = _maxPage > 1 ? true : false;
+                        IsRightSwitch = _maxPage > 1;
                         for (int i = 1; i <= _maxPage; i++)
                         {
                             Application.Current.Dispatcher.Invoke(() => ProductPageNum.Add(i)); //添加切换按钮

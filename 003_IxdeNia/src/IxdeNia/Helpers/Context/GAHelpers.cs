@@ -204,37 +204,32 @@ namespace IxdeNia.Helpers.Context {
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void GAGoodsDataLoadTime(DateTime dateTime) {
-            string label;
             var time = Math.Ceiling((DateTime.Now.Ticks - dateTime.Ticks) * 1.0 / (10000000));
-            label = time.ToString();
+            string label = time.ToString();
             SendGAReport(_productPerformance, "GoodsDataLoadTime", label);
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void GAPaySubmitTime(DateTime dateTime) {
-            string label;
             var time = Math.Ceiling((DateTime.Now.Ticks - dateTime.Ticks) * 1.0 / (10000000));
-            label = time.ToString();
+            string label = time.ToString();
             SendGAReport(_productPerformance, "PaySubmitTime", label);
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void GAReloadQRCodeTime(DateTime dateTime) {
-            string label;
             var time = Math.Ceiling((DateTime.Now.Ticks - dateTime.Ticks) * 1.0 / (10000000));
-            label = time.ToString();
+            string label = time.ToString();
             SendGAReport(_productPerformance, "ReLoadQRCodeTime", label);
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void GAPaySucTime(DateTime dateTime) {
-            string label;
             var time = Math.Ceiling((DateTime.Now.Ticks - dateTime.Ticks) * 1.0 / (10000000));
-            label = time.ToString();
+            string label = time.ToString();
             SendGAReport(_productPerformance, "PaySuccessfulTime", label);
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void GAAutoRegistTime(DateTime dateTime) {
-            string label;
             var time = Math.Ceiling((DateTime.Now.Ticks - dateTime.Ticks) * 1.0 / (10000000));
-            label = time.ToString();
+            string label = time.ToString();
             SendGAReport(_productPerformance, "AutoRegistTime", label);
         }
 
