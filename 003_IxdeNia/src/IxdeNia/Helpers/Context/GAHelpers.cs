@@ -204,31 +204,31 @@ namespace IxdeNia.Helpers.Context {
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void GAGoodsDataLoadTime(DateTime dateTime) {
-            var time = Math.Ceiling((DateTime.Now.Ticks - dateTime.Ticks) * 1.0 / (10000000));
+            var time = Math.Ceiling((DateTime.Now.Ticks - dateTime.Ticks) * 1.0 / TimeSpan.TicksPerSecond);
             string label = time.ToString();
             SendGAReport(_productPerformance, "GoodsDataLoadTime", label);
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void GAPaySubmitTime(DateTime dateTime) {
-            var time = Math.Ceiling((DateTime.Now.Ticks - dateTime.Ticks) * 1.0 / (10000000));
+            var time = Math.Ceiling((DateTime.Now.Ticks - dateTime.Ticks) * 1.0 / TimeSpan.TicksPerSecond);
             string label = time.ToString();
             SendGAReport(_productPerformance, "PaySubmitTime", label);
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void GAReloadQRCodeTime(DateTime dateTime) {
-            var time = Math.Ceiling((DateTime.Now.Ticks - dateTime.Ticks) * 1.0 / (10000000));
+            var time = Math.Ceiling((DateTime.Now.Ticks - dateTime.Ticks) * 1.0 / TimeSpan.TicksPerSecond);
             string label = time.ToString();
             SendGAReport(_productPerformance, "ReLoadQRCodeTime", label);
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void GAPaySucTime(DateTime dateTime) {
-            var time = Math.Ceiling((DateTime.Now.Ticks - dateTime.Ticks) * 1.0 / (10000000));
+            var time = Math.Ceiling((DateTime.Now.Ticks - dateTime.Ticks) * 1.0 / TimeSpan.TicksPerSecond);
             string label = time.ToString();
             SendGAReport(_productPerformance, "PaySuccessfulTime", label);
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void GAAutoRegistTime(DateTime dateTime) {
-            var time = Math.Ceiling((DateTime.Now.Ticks - dateTime.Ticks) * 1.0 / (10000000));
+            var time = Math.Ceiling((DateTime.Now.Ticks - dateTime.Ticks) * 1.0 / TimeSpan.TicksPerSecond);
             string label = time.ToString();
             SendGAReport(_productPerformance, "AutoRegistTime", label);
         }

@@ -108,7 +108,7 @@ namespace IxdeNia.Helpers.Context
                         var task = httpClient.SendAsync(request, HttpCompletionOption.ResponseContentRead);
                         task.Wait();
 
-                        if (task.Result.StatusCode == (HttpStatusCode)429)
+                        if (task.Result.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             AidedBase.LogProt?.Info("获取产品列表出现429错误", new object[] { 429 });
 
