@@ -14,13 +14,13 @@ namespace IxdeNia.Helpers
             try
             {
                 Context.AidedBase.LogProt?.Info(Obfuscator.ObfuscatedStrings.Get(9344));
-                Views.BuyProductComboPayView __Window = new Views.BuyProductComboPayView();
-                __Window.DataContext = new ViewModels.BuyProductComboPayViewModel(cartmsg, payment, __Window);
-                __Window.ShowInTaskbar = false;
-                __Window.Owner = Application.Current.MainWindow;
-                __Window.WindowStartupLocation = WindowStartupLocation.CenterOwner;
-                Attibutes.CommonAttribute.SetCornerRadius(__Window, TSResourceResetHelper.WinCornerRadius);
-                __Window.ShowDialog();
+                Views.BuyProductComboPayView view = new Views.BuyProductComboPayView();
+                view.DataContext = new ViewModels.BuyProductComboPayViewModel(cartmsg, payment, view);
+                view.ShowInTaskbar = false;
+                view.Owner = Application.Current.MainWindow;
+                view.WindowStartupLocation = WindowStartupLocation.CenterOwner;
+                Attibutes.CommonAttribute.SetCornerRadius(view, TSResourceResetHelper.WinCornerRadius);
+                view.ShowDialog();
             }
             catch (Exception ex)
             {
@@ -37,13 +37,13 @@ namespace IxdeNia.Helpers
             try
             {
                 Context.AidedBase.LogProt?.Info(Obfuscator.ObfuscatedStrings.Get(9466));
-                Views.ActivationAndOrderDetailView __Window = new Views.ActivationAndOrderDetailView();
-                __Window.DataContext = new ViewModels.ActivationAndOrderDetailViewModel(order);
-                __Window.ShowInTaskbar = false;
-                __Window.Owner = Application.Current.MainWindow;
-                __Window.WindowStartupLocation = WindowStartupLocation.CenterOwner;
-                Attibutes.CommonAttribute.SetCornerRadius(__Window, TSResourceResetHelper.WinCornerRadius);
-                __Window.ShowDialog();
+                Views.ActivationAndOrderDetailView view = new Views.ActivationAndOrderDetailView();
+                view.DataContext = new ViewModels.ActivationAndOrderDetailViewModel(order);
+                view.ShowInTaskbar = false;
+                view.Owner = Application.Current.MainWindow;
+                view.WindowStartupLocation = WindowStartupLocation.CenterOwner;
+                Attibutes.CommonAttribute.SetCornerRadius(view, TSResourceResetHelper.WinCornerRadius);
+                view.ShowDialog();
             }
             catch (Exception ex)
             {

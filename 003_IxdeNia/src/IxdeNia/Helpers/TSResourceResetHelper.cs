@@ -70,7 +70,7 @@ namespace IxdeNia.Helpers
     /// </summary>
     internal static CornerRadius WinCornerRadius { [MethodImpl(MethodImplOptions.NoInlining)] get; [MethodImpl(MethodImplOptions.NoInlining)] private set; } = new CornerRadius(5);
     [MethodImpl(MethodImplOptions.NoInlining)]
-    internal static void SetWinCornerRadius(CornerRadius num) { WinCornerRadius = num; }
+    internal static void SetWinCornerRadius(CornerRadius radius) { WinCornerRadius = radius; }
     #endregion
     #region 输入框角度
     /// <summary>
@@ -78,7 +78,7 @@ namespace IxdeNia.Helpers
     /// </summary>
     internal static CornerRadius TextboBoxCornerRadius { [MethodImpl(MethodImplOptions.NoInlining)] get; [MethodImpl(MethodImplOptions.NoInlining)] private set; } = new CornerRadius(5);
     [MethodImpl(MethodImplOptions.NoInlining)]
-    internal static void SetTextboBoxCornerRadius(CornerRadius num) { TextboBoxCornerRadius = num; }
+    internal static void SetTextboBoxCornerRadius(CornerRadius radius) { TextboBoxCornerRadius = radius; }
     #endregion
     #region 按钮角度
     /// <summary>
@@ -86,12 +86,12 @@ namespace IxdeNia.Helpers
     /// </summary>
     internal static CornerRadius ButtonCornerRadius { [MethodImpl(MethodImplOptions.NoInlining)] get; [MethodImpl(MethodImplOptions.NoInlining)] private set; } = new CornerRadius(5);
     [MethodImpl(MethodImplOptions.NoInlining)]
-    internal static void SetButtonCornerRadius(CornerRadius num) { ButtonCornerRadius = num; }
+    internal static void SetButtonCornerRadius(CornerRadius radius) { ButtonCornerRadius = radius; }
     #endregion
     #region 窗口标题高度
     internal static double TitleHeight { [MethodImpl(MethodImplOptions.NoInlining)] get; [MethodImpl(MethodImplOptions.NoInlining)] private set; } = 44;
     [MethodImpl(MethodImplOptions.NoInlining)]
-    internal static void SetTitleHeight(double num) { TitleHeight = num; }
+    internal static void SetTitleHeight(double height) { TitleHeight = height; }
     #endregion
 
     #region 设置产品名
@@ -105,16 +105,16 @@ namespace IxdeNia.Helpers
     /// <summary>
     /// 插件选中样式，true为类型1 ，false：类型2
     /// </summary>
-    /// <param name="bo"></param>
+    /// <param name="value"></param>
     [MethodImpl(MethodImplOptions.NoInlining)]
-    internal static void SetComboCheckedStye(string bo) { if (bool.TryParse(bo, out var b)) { IxdeNia.Helpers.Context.AidedBase.ComboIsCheckedType = b; } }
+    internal static void SetComboCheckedStye(string value) { if (bool.TryParse(value, out var isChecked)) { IxdeNia.Helpers.Context.AidedBase.ComboIsCheckedType = isChecked; } }
 
     /// <summary>
     /// 是否受理条约
     /// </summary>
-    /// <param name="bo"></param>
+    /// <param name="value"></param>
     [MethodImpl(MethodImplOptions.NoInlining)]
-    internal static void SetIsAcceptTerms(string bo) { if (bool.TryParse(bo, out var b)) { AcceptTerms = b; } }
+    internal static void SetIsAcceptTerms(string value) { if (bool.TryParse(value, out var accept)) { AcceptTerms = accept; } }
     #endregion
 
     #region 主颜色解析

@@ -265,16 +265,16 @@ namespace IxdeNia.Helpers.Context
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static Color GetStrColor(string color)
 		{
-			Color color2 = (Color)ColorConverter.ConvertFromString(Obfuscator.ObfuscatedStrings.Get(18506));
+			Color result = (Color)ColorConverter.ConvertFromString(Obfuscator.ObfuscatedStrings.Get(18506));
 			try
 			{
-				color2 = (Color)ColorConverter.ConvertFromString(color);
+				result = (Color)ColorConverter.ConvertFromString(color);
 			}
 			catch (Exception ex)
 			{
 				LogProt?.Error(Obfuscator.ObfuscatedStrings.Get(18524), ex);
 			}
-			return color2;
+			return result;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -289,17 +289,17 @@ namespace IxdeNia.Helpers.Context
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static string GetHttpPatamenter(Dictionary<string, string> pairs)
 		{
-			string text = "";
+			string query = "";
 			if (pairs.Count > 0)
 			{
-				bool flag = true;
+				bool isFirst = true;
 				foreach (KeyValuePair<string, string> pair in pairs)
 				{
-					text = (flag ? (Obfuscator.ObfuscatedStrings.Get(18550) + pair.Key + Obfuscator.ObfuscatedStrings.Get(18556) + pair.Value) : (text + Obfuscator.ObfuscatedStrings.Get(18562) + pair.Key + Obfuscator.ObfuscatedStrings.Get(18556) + pair.Value));
-					flag = false;
+					query = (isFirst ? (Obfuscator.ObfuscatedStrings.Get(18550) + pair.Key + Obfuscator.ObfuscatedStrings.Get(18556) + pair.Value) : (query + Obfuscator.ObfuscatedStrings.Get(18562) + pair.Key + Obfuscator.ObfuscatedStrings.Get(18556) + pair.Value));
+					isFirst = false;
 				}
 			}
-			return text;
+			return query;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -391,19 +391,19 @@ namespace IxdeNia.Helpers.Context
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static string ComputerOS_Version()
 		{
-			string text = string.Empty;
+			string osName = string.Empty;
 			try
 			{
 				using ManagementClass managementClass = new ManagementClass(Obfuscator.ObfuscatedStrings.Get(18690));
 				using ManagementObjectCollection instances = managementClass.GetInstances();
 				foreach (ManagementObject instance in instances)
 				{
-					text = instance[Obfuscator.ObfuscatedStrings.Get(18568)].ToString().Split(new char[1]
+					osName = instance[Obfuscator.ObfuscatedStrings.Get(18568)].ToString().Split(new char[1]
 					{
 						'|'
 					})[0].Replace(Obfuscator.ObfuscatedStrings.Get(18736), "");
 				}
-				return text;
+				return osName;
 			}
 			catch
 			{
@@ -441,15 +441,15 @@ namespace IxdeNia.Helpers.Context
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static string ComputerInformation()
 		{
-			string text = Obfuscator.ObfuscatedStrings.Get(18872);
+			string information = Obfuscator.ObfuscatedStrings.Get(18872);
 			try
 			{
-				text = (ComputerOS_Version() + Obfuscator.ObfuscatedStrings.Get(4962) + ComputerNumber()).Trim();
-				return text;
+				information = (ComputerOS_Version() + Obfuscator.ObfuscatedStrings.Get(4962) + ComputerNumber()).Trim();
+				return information;
 			}
 			catch
 			{
-				return text;
+				return information;
 			}
 		}
 
@@ -459,18 +459,18 @@ namespace IxdeNia.Helpers.Context
 			Color result = color;
 			try
 			{
-				string text = "";
+				string colorText = "";
 				if (color.ToString().Length == 7)
 				{
-					text = Obfuscator.ObfuscatedStrings.Get(18884) + value + color.ToString().Substring(1, 6);
+					colorText = Obfuscator.ObfuscatedStrings.Get(18884) + value + color.ToString().Substring(1, 6);
 				}
 				else if (color.ToString().Length == 9)
 				{
-					text = Obfuscator.ObfuscatedStrings.Get(18884) + value + color.ToString().Substring(3, 6);
+					colorText = Obfuscator.ObfuscatedStrings.Get(18884) + value + color.ToString().Substring(3, 6);
 				}
-				if (!string.IsNullOrEmpty(text))
+				if (!string.IsNullOrEmpty(colorText))
 				{
-					result = (Color)ColorConverter.ConvertFromString(text);
+					result = (Color)ColorConverter.ConvertFromString(colorText);
 				}
 			}
 			catch
