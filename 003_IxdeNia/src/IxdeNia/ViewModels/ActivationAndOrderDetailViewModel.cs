@@ -291,29 +291,29 @@ namespace IxdeNia.ViewModels {
             }
         }
         public string CopyContent() {
-            var CopyContent = "";
+            var content = "";
             if (!string.IsNullOrEmpty(CustomOid)) {
-                CopyContent = CopyContent + "订单号:" + CustomOid + Environment.NewLine;
+                content = content + "订单号:" + CustomOid + Environment.NewLine;
             }
             if (!string.IsNullOrEmpty(GoodsName)) {
-                CopyContent = CopyContent + "商品名称:" + GoodsName + Environment.NewLine;
+                content = content + "商品名称:" + GoodsName + Environment.NewLine;
             }
             if (!string.IsNullOrEmpty(Quantity.ToString())) {
-                CopyContent = CopyContent + "数量:" + Quantity.ToString() + Environment.NewLine;
+                content = content + "数量:" + Quantity.ToString() + Environment.NewLine;
             }
             if (!string.IsNullOrEmpty(Phone)) {
-                CopyContent = CopyContent + "手机号:" + Phone + Environment.NewLine;
+                content = content + "手机号:" + Phone + Environment.NewLine;
             }
             if (!string.IsNullOrEmpty(Amount)) {
-                CopyContent = CopyContent + "订单金额:" + Amount + Environment.NewLine;
+                content = content + "订单金额:" + Amount + Environment.NewLine;
             }
             if (!string.IsNullOrEmpty(Email)) {
-                CopyContent = CopyContent + "邮箱:" + Email + Environment.NewLine;
+                content = content + "邮箱:" + Email + Environment.NewLine;
             }
             if (!string.IsNullOrEmpty(RegCode)) {
-                CopyContent = CopyContent + "激活码:" + RegCode + Environment.NewLine;
+                content = content + "激活码:" + RegCode + Environment.NewLine;
             }
-            return CopyContent;
+            return content;
         }
     }
 }

@@ -148,7 +148,7 @@ namespace IxdeNia.ViewModels
 
 
 
-        public RelayCommand<Window> WinClose => new RelayCommand<Window>(b =>
+        public RelayCommand<Window> WinClose => new RelayCommand<Window>(window =>
         {
             if (!_isStopFlag)
             {
@@ -156,7 +156,7 @@ namespace IxdeNia.ViewModels
             }
             DestroyTimerResource();
             GAHelpers.GACloseBuyDialog("Buy3");
-            b.Close();
+            window.Close();
         });
 
 
@@ -173,14 +173,14 @@ namespace IxdeNia.ViewModels
             AidedBase.LogProt?.Info("支付页面刷新");
             QRCodeFlushRetry();
         });
-        public RelayCommand<Window> ReturnComboView => new RelayCommand<Window>(b =>
+        public RelayCommand<Window> ReturnComboView => new RelayCommand<Window>(window =>
         {
             try
             {
                 AidedBase.LogProt?.Info("取消支付,返回套餐页面");
                 IsWinMaskShow = true;
                 //弹出窗体
-                if (!TSChinesePurchaseBaseHelper.ShowMassageDialog(b, "TS_PurchaseStatusMassage"))
+                if (!TSChinesePurchaseBaseHelper.ShowMassageDialog(window, "TS_PurchaseStatusMassage"))
                 {
                     GAHelpers.GAReturnButtonClicks("Buy1Cancel");
                     IsWinMaskShow = false;
@@ -193,7 +193,7 @@ namespace IxdeNia.ViewModels
                 }
                 GAHelpers.GAReturnButtonClicks("Buy1");
                 DestroyTimerResource();
-                b.Close();
+                window.Close();
                 AidedBase.OldParamenter = new Dictionary<string, string>();
                 TSChinesePurchaseBaseHelper.ShowPurchaseDialog();
             }
@@ -300,7 +300,7 @@ namespace IxdeNia.ViewModels
                     Interval = 300000
                 };
                 _flushQRCodeTimer.AutoReset = true;
-                _flushQRCodeTimer.Elapsed += (q, b) =>
+                _flushQRCodeTimer.Elapsed += (sender, e) =>
                 {
                     AidedBase.LogProt?.Info("二维码超时");
                     GAHelpers.GAPaymentTimeOut();

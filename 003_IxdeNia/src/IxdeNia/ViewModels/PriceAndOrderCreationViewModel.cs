@@ -146,7 +146,7 @@ namespace IxdeNia.ViewModels
         /// <summary>
         ///     当前选中页面
         /// </summary>
-        private int _urrentListPage;
+        private int _currentListPage;
 
         /// <summary>
         ///     设置左右切换按钮是否是激活状态
@@ -503,10 +503,10 @@ namespace IxdeNia.ViewModels
         /// </summary>
         public int CurrentListPage
         {
-            get => _urrentListPage;
+            get => _currentListPage;
             set
             {
-                _urrentListPage = value;
+                _currentListPage = value;
                 OnPropertyChanged("CurrentListPage");
             }
         }
@@ -893,13 +893,13 @@ namespace IxdeNia.ViewModels
 
                 void action()
                 {
-                    var num = margin / 8.0;
+                    var step = margin / 8.0;
                     for (int i = 0; i < 8; i++)//使用定时器制作动态滚动效果
                     {
                         Thread.Sleep(30);
                         Application.Current.Dispatcher.Invoke(() =>
                         {
-                            CurrentMargin = new Thickness(CurrentMargin.Left + num, 0, 0, 0);
+                            CurrentMargin = new Thickness(CurrentMargin.Left + step, 0, 0, 0);
                         });
                     }
 
@@ -939,13 +939,13 @@ namespace IxdeNia.ViewModels
 
                 void Action()
                 {
-                    var num = margin / 8.0;
+                    var step = margin / 8.0;
                     for (int i = 0; i < 8; i++)//使用定时器制作动态滚动效果
                     {
                         Thread.Sleep(30);
                         Application.Current.Dispatcher.Invoke(() =>
                         {
-                            CurrentMargin = new Thickness(CurrentMargin.Left - num, 0, 0, 0);
+                            CurrentMargin = new Thickness(CurrentMargin.Left - step, 0, 0, 0);
                         });
                     }
 
