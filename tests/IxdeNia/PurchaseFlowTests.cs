@@ -76,7 +76,7 @@ namespace Product.Tests.IxdeNia
             var cart = BuyProductcComboServer._shoppingCart;
             Assert.False(string.IsNullOrEmpty(cart.Token));
             Assert.Equal("99", cart.Amount);
-            // 支付页把 data URL 逗号后的 base64 解成二维码图片(W15)
+            // 支付页把 data URL 逗号后的 base64 解成二维码图片
             var payVm = RuntimeHelpers.GetUninitializedObject(typeof(BuyProductComboPayViewModel));
             var png = (byte[])typeof(BuyProductComboPayViewModel).GetMethod("CreateQRCodeBtye", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(payVm, new object[] { cart.Body });
             Assert.Equal(new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G' }, png.Take(4));

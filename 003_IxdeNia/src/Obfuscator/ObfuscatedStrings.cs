@@ -59,17 +59,3 @@ namespace Obfuscator
         }
     }
 }
-
-namespace UITools
-{
-    /// <summary>
-    /// 同一张字符串表的另一个名字
-    /// </summary>
-    internal static class Tools
-    {
-        internal static string Get(int id)
-        {
-            return Obfuscator.ObfuscatedStrings.Get(id);
-        }
-    }
-}

@@ -40,10 +40,10 @@ namespace IxdeNia.Helpers
             InitLanguageResource();
             try
             {
-                Helpers.Context.AidedBase.LogProt?.Info(UITools.Tools.Get(8238));
+                Helpers.Context.AidedBase.LogProt?.Info(Obfuscator.ObfuscatedStrings.Get(8238));
                 List<string> style = new List<string>
-                { UITools.Tools.Get(8282), "DCstyle.xaml", "DCImgBtnToggleButton.xaml",
-                    "DCZBtnCheckBox.xaml", "DCZRadioButton.xaml", UITools.Tools.Get(8446), "DCDataTemplate.xaml",
+                { Obfuscator.ObfuscatedStrings.Get(8282), "DCstyle.xaml", "DCImgBtnToggleButton.xaml",
+                    "DCZBtnCheckBox.xaml", "DCZRadioButton.xaml", Obfuscator.ObfuscatedStrings.Get(8446), "DCDataTemplate.xaml",
                     "DCChinesePurchaseControl.xaml" };
                 foreach (string s in style)
                 {
@@ -132,7 +132,7 @@ namespace IxdeNia.Helpers
         {
             try
             {
-                Helpers.Context.AidedBase.LogProt?.Info(UITools.Tools.Get(8870));
+                Helpers.Context.AidedBase.LogProt?.Info(Obfuscator.ObfuscatedStrings.Get(8870));
 
                 StyleResource styleResource = Context.AidedBase.ReadJson<StyleResource>("./buypop/AceBackup.Setting");
                 TSResourceResetHelper.SetProProductName(styleResource?.Common?.product_name);
@@ -245,7 +245,7 @@ namespace IxdeNia.Helpers
             }
             catch (Exception e)
             {
-                Helpers.Context.AidedBase.LogProt?.Error(UITools.Tools.Get(8996), e);
+                Helpers.Context.AidedBase.LogProt?.Error(Obfuscator.ObfuscatedStrings.Get(8996), e);
             }
         }
         internal static void LoadDialogStyleCombo(EmbeddedPurchase dialogStyle)
@@ -409,7 +409,7 @@ namespace IxdeNia.Helpers
             }
             catch (Exception e)
             {
-                Helpers.Context.AidedBase.LogProt?.Error(UITools.Tools.Get(9038), e);
+                Helpers.Context.AidedBase.LogProt?.Error(Obfuscator.ObfuscatedStrings.Get(9038), e);
             }
         }
         internal static void LoadDialogStyleMinor(EmbeddedPurchase dialogStyle)
@@ -514,7 +514,7 @@ namespace IxdeNia.Helpers
             }
             catch (Exception e)
             {
-                Helpers.Context.AidedBase.LogProt?.Error(UITools.Tools.Get(9084), e);
+                Helpers.Context.AidedBase.LogProt?.Error(Obfuscator.ObfuscatedStrings.Get(9084), e);
             }
         }
         internal static void LoadDialogStylePay(EmbeddedPurchase dialogStyle)
@@ -557,7 +557,7 @@ namespace IxdeNia.Helpers
             }
             catch (Exception e)
             {
-                Helpers.Context.AidedBase.LogProt?.Error(UITools.Tools.Get(9130), e);
+                Helpers.Context.AidedBase.LogProt?.Error(Obfuscator.ObfuscatedStrings.Get(9130), e);
             }
         }
         internal static void LoadDialogStyleActivation(EmbeddedPurchase dialogStyle)
@@ -628,7 +628,7 @@ namespace IxdeNia.Helpers
             }
             catch (Exception e)
             {
-                Helpers.Context.AidedBase.LogProt?.Error(UITools.Tools.Get(9172), e);
+                Helpers.Context.AidedBase.LogProt?.Error(Obfuscator.ObfuscatedStrings.Get(9172), e);
             }
         }
     }
