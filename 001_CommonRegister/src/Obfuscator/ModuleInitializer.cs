@@ -1,11 +1,11 @@
-namespace cH8IXcwQY4Peh2qpAn
+namespace Obfuscator
 {
     /// <summary>
     /// 混淆器的模块初始化（本库无需做任何事）
     /// </summary>
-    internal static class xrUtBVoaXtCT6B0w6a
+    internal static class ModuleInitializer
     {
-        public static void L5DAYyDzRZQWR()
+        public static void Initialize()
         {
         }
     }

@@ -1,11 +1,11 @@
 using System.Collections.Generic;
 
-namespace vJiGl01UUJfXfNWas3
+namespace Obfuscator
 {
     /// <summary>
     /// 混淆器的字符串表（本库用到的编号）
     /// </summary>
-    internal static class DyyVDbaRvM1YfIq9il
+    internal static class ObfuscatedStrings
     {
         private static readonly Dictionary<int, string> table = new Dictionary<int, string>
         {
@@ -22,7 +22,7 @@ namespace vJiGl01UUJfXfNWas3
             { 25262, "PART_ClipGrid" },
         };
 
-        public static string KX0HrYNeb(int id)
+        public static string Get(int id)
         {
             return table[id];
         }

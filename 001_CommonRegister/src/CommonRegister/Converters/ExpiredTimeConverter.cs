@@ -19,7 +19,7 @@ namespace CommonRegister.Converters
             }
             if (time == 0)
             {
-                return Application.Current.TryFindResource(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(24560)).ToString();
+                return Application.Current.TryFindResource(Obfuscator.ObfuscatedStrings.Get(24560)).ToString();
             }
             DateTime dtStart = TimeZone.CurrentTimeZone.ToLocalTime(new DateTime(1970, 1, 1));
             DateTime dt = dtStart.AddSeconds(time);
@@ -27,14 +27,14 @@ namespace CommonRegister.Converters
             {
                 if (parameter != null)
                 {
-                    return dt.ToString(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(18056));
+                    return dt.ToString(Obfuscator.ObfuscatedStrings.Get(18056));
                 }
                 else
                 {
-                    return Application.Current.TryFindResource(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(24602)).ToString();
+                    return Application.Current.TryFindResource(Obfuscator.ObfuscatedStrings.Get(24602)).ToString();
                 }
             }
-            return dt.ToString(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(18056));
+            return dt.ToString(Obfuscator.ObfuscatedStrings.Get(18056));
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)

@@ -22,17 +22,17 @@ namespace CommonRegister.Converters
 
             var pType = parameter as string;
 
-            if (pType == vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(24664))
+            if (pType == Obfuscator.ObfuscatedStrings.Get(24664))
             {
                 return returnValue = string.IsNullOrEmpty(valueType) ? Visibility.Visible : Visibility.Collapsed;
             }
 
-            if (pType == vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(24682))
+            if (pType == Obfuscator.ObfuscatedStrings.Get(24682))
             {
                 return returnValue = string.IsNullOrEmpty(valueType) ? Visibility.Hidden : Visibility.Visible;
             }
 
-            if (pType == vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(24698) || pType == vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(24734))
+            if (pType == Obfuscator.ObfuscatedStrings.Get(24698) || pType == Obfuscator.ObfuscatedStrings.Get(24734))
             {
                 return returnValue = string.IsNullOrEmpty(valueType) ? Visibility.Visible : Visibility.Hidden;
             }

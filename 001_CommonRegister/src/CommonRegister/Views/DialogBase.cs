@@ -15,16 +15,16 @@ namespace CommonRegister.Views
 
         static DialogBase()
         {
-            cH8IXcwQY4Peh2qpAn.xrUtBVoaXtCT6B0w6a.L5DAYyDzRZQWR();
-            ShowGobackProperty = DependencyProperty.Register((string)vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(25136), typeof(bool), typeof(DialogBase), new PropertyMetadata(false));
-            ShowCloseWindowProperty = DependencyProperty.Register((string)vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(25160), typeof(bool), typeof(DialogBase), new PropertyMetadata(true));
-            CanGobackProperty = DependencyProperty.Register((string)vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(25194), typeof(bool), typeof(DialogBase), new PropertyMetadata(true));
+            Obfuscator.ModuleInitializer.Initialize();
+            ShowGobackProperty = DependencyProperty.Register(Obfuscator.ObfuscatedStrings.Get(25136), typeof(bool), typeof(DialogBase), new PropertyMetadata(false));
+            ShowCloseWindowProperty = DependencyProperty.Register(Obfuscator.ObfuscatedStrings.Get(25160), typeof(bool), typeof(DialogBase), new PropertyMetadata(true));
+            CanGobackProperty = DependencyProperty.Register(Obfuscator.ObfuscatedStrings.Get(25194), typeof(bool), typeof(DialogBase), new PropertyMetadata(true));
             FrameworkElement.DefaultStyleKeyProperty.OverrideMetadata(typeof(DialogBase), new FrameworkPropertyMetadata(typeof(DialogBase)));
         }
 
         public DialogBase()
         {
-            cH8IXcwQY4Peh2qpAn.xrUtBVoaXtCT6B0w6a.L5DAYyDzRZQWR();
+            Obfuscator.ModuleInitializer.Initialize();
             InitializeDialog(this);
             DefaultStyleKey = typeof(DialogBase);
             this.CommandBindings.Add(new CommandBinding(SystemCommands.CloseWindowCommand, new ExecutedRoutedEventHandler(OnCloseWindow)));

@@ -26,7 +26,7 @@ namespace CommonRegister.Views
 
         private void DialogNormal_SizeChanged(object sender, SizeChangedEventArgs e)
         {
-            Grid childElement = ViewHelper.GetChildElement<Grid>(this, (string)vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(25262));
+            Grid childElement = ViewHelper.GetChildElement<Grid>(this, Obfuscator.ObfuscatedStrings.Get(25262));
             ClipCornerRadius(childElement);
         }
     }
