@@ -26,7 +26,7 @@ namespace CommonRegister.Helpers
             }
             if (culture == null)
             {
-                culture = (CultureInfo)ResourceDictionaryHelper.CurrentCulture;
+                culture = ResourceDictionaryHelper.CurrentCulture;
             }
             else
             {
@@ -42,16 +42,16 @@ namespace CommonRegister.Helpers
                 {
                     FeedBackView pView = new FeedBackView(culture, pid, info);
                     pView.DataContext = MainViewModel.Instance;
-                    ((MainViewModel)MainViewModel.Instance).CurrentLanguage = culture;
+                    MainViewModel.Instance.CurrentLanguage = culture;
                     FeedBackView window = (FeedBackView)pView;
-                    ((MainViewModel)MainViewModel.Instance).InitImages();
+                    MainViewModel.Instance.InitImages();
                     if (culture.TwoLetterISOLanguageName == "ar")
                     {
                         window.FlowDirection = System.Windows.FlowDirection.RightToLeft;
                     }
                     if (owner != null)
                     {
-                        window.Owner = (System.Windows.Window)owner;
+                        window.Owner = owner;
                     }
                     window.ShowDialog();
                 }

@@ -144,7 +144,7 @@ namespace CommonRegister.Helpers
                 return;
             dispatcher.Invoke(new Action(() =>
             {
-                var messageBox = new MessageBoxView((string)ViewHelper.GetResource("Tips_Title"), (string)ViewHelper.GetResource("Tips_LogonAgain"), "");
+                var messageBox = new MessageBoxView(ViewHelper.GetResource("Tips_Title"), ViewHelper.GetResource("Tips_LogonAgain"), "");
                 DialogHelper.ShowSingtonDialog(messageBox, 422d, "", null);
                 CommonUrlAction.OnGACollect("02-登录提示弹框", "弹出", "");
                 if (messageBox.DialogResult == true)

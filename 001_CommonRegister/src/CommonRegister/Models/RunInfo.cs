@@ -12,7 +12,7 @@ namespace CommonRegister.Models
         public int SucceedOrDoneCount { get; set; }
         public int TotalCount { get; set; }
         public object Obj { get; set; }
-        public double Percent => (double)this.SucceedOrDoneCount / (double)this.TotalCount * 100;
+        public double Percent => (double)this.SucceedOrDoneCount / this.TotalCount * 100;
 
         public RunInfo()
         {

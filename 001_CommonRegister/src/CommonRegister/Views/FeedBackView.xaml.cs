@@ -96,7 +96,7 @@ namespace CommonRegister.Views
             {
                 enterEmailErrorTxt.Visibility = Visibility.Hidden;
                 emailTbox.BorderBrush = Brushes.Transparent;
-                feedBackContentTxt2.BorderBrush = (Brush)Brushes.Transparent;
+                feedBackContentTxt2.BorderBrush = Brushes.Transparent;
 
                 var contentext = "[微信和QQ打包工具]" + feedBackContentTxt1.Text + "\n" + feedBackContentTxt2.Text + "\n页面状态：" + _info;
                 var emailText = emailTbox.Text;
@@ -147,7 +147,7 @@ namespace CommonRegister.Views
                                  int image_inde = 1;
                                  foreach (string imgarea in imgNameFileList)
                                  {
-                                     File.Copy(imgarea.ToString(), string.Format(@"{0}\截图{1}{2}", logcutPath, image_inde, Path.GetExtension(imgarea)), true);
+                                     File.Copy(imgarea, string.Format(@"{0}\截图{1}{2}", logcutPath, image_inde, Path.GetExtension(imgarea)), true);
                                      image_inde++;
                                  }
                              }
@@ -164,7 +164,7 @@ namespace CommonRegister.Views
                              int image_inde = 1;
                              foreach (string imgarea in imgNameFileList)
                              {
-                                 File.Copy(imgarea.ToString(), string.Format(@"{0}\截图{1}{2}", logcutPath, image_inde, Path.GetExtension(imgarea)), true);
+                                 File.Copy(imgarea, string.Format(@"{0}\截图{1}{2}", logcutPath, image_inde, Path.GetExtension(imgarea)), true);
                                  image_inde++;
                              }
 
@@ -216,7 +216,7 @@ namespace CommonRegister.Views
             {
                 if (IsEmail(emailTbox.Text))
                 {
-                    emailTbox.BorderBrush = (Brush)Brushes.Transparent;
+                    emailTbox.BorderBrush = Brushes.Transparent;
                     enterEmailErrorTxt.Visibility = Visibility.Hidden;
                 }
                 else
@@ -232,7 +232,7 @@ namespace CommonRegister.Views
                 }
                 else
                 {
-                    feedBackContentTxt2.BorderBrush = (Brush)Brushes.Transparent;
+                    feedBackContentTxt2.BorderBrush = Brushes.Transparent;
                 }
             }
         }

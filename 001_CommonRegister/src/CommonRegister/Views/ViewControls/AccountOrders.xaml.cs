@@ -54,7 +54,7 @@ namespace CommonRegister.Views.ViewControls
                 return;
             }
             ctlNoData.Visibility = Visibility.Collapsed;
-            ProductOrderInfo[] account = ((AccountInfoViewData)vm.ViewData).OrdersData;
+            ProductOrderInfo[] account = vm.ViewData.OrdersData;
             if (account == null || account.Length == 0)
             {
                 LogHelper.WriteLog("对象为空");

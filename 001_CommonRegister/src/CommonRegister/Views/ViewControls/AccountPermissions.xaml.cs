@@ -51,7 +51,7 @@ namespace CommonRegister.Views.ViewControls
         void LoadData()
         {
             ctlNoData.Visibility = vm.ViewData.ResultValue != 0 ? Visibility.Visible : Visibility.Collapsed;
-            ProductPermission[] account = (vm.ViewData as AccountInfoViewData).PermissionsData;
+            ProductPermission[] account = vm.ViewData.PermissionsData;
             if (account == null)
             {
                 ic.ItemsSource = null;

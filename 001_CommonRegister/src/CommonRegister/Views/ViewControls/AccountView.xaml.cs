@@ -27,7 +27,7 @@ namespace CommonRegister.Views.ViewControls
         {
             base.OnViewLoad();
             radAccount.IsChecked = true;
-            ((DialogBase)this.ParentWindow).ShowCloseWindow = false;
+            this.ParentWindow.ShowCloseWindow = false;
             this.gdinfo.DataContext = NewRegisterBuyHelper.LogonViewModel.ViewData;
             GetAccountInfos();
 
