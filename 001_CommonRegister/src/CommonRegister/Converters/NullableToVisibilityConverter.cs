@@ -11,33 +11,29 @@ namespace CommonRegister.Converters
         {
             string valueType = string.Empty;
 
-            Visibility returnValue;
-
             if (value is bool && (bool)value == false)
                 valueType = string.Empty;
             else if (value != null)
                 valueType = value.ToString();
 
-            returnValue = Visibility.Visible;
-
             var pType = parameter as string;
 
             if (pType == Obfuscator.ObfuscatedStrings.Get(24664))
             {
-                return returnValue = string.IsNullOrEmpty(valueType) ? Visibility.Visible : Visibility.Collapsed;
+                return string.IsNullOrEmpty(valueType) ? Visibility.Visible : Visibility.Collapsed;
             }
 
             if (pType == Obfuscator.ObfuscatedStrings.Get(24682))
             {
-                return returnValue = string.IsNullOrEmpty(valueType) ? Visibility.Hidden : Visibility.Visible;
+                return string.IsNullOrEmpty(valueType) ? Visibility.Hidden : Visibility.Visible;
             }
 
             if (pType == Obfuscator.ObfuscatedStrings.Get(24698) || pType == Obfuscator.ObfuscatedStrings.Get(24734))
             {
-                return returnValue = string.IsNullOrEmpty(valueType) ? Visibility.Visible : Visibility.Hidden;
+                return string.IsNullOrEmpty(valueType) ? Visibility.Visible : Visibility.Hidden;
             }
 
-            return returnValue = string.IsNullOrEmpty(valueType) ? Visibility.Collapsed : Visibility.Visible;
+            return string.IsNullOrEmpty(valueType) ? Visibility.Collapsed : Visibility.Visible;
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)

@@ -32,8 +32,6 @@ namespace CommonRegister.Converters
 
         private string UsedInfo(LogonAuthData data)
         {
-            var pcLimits = data.total_pcs;
-
             var deviceLimits = data.total_devices;
 
             var pcUsed = data.used_pcs;

@@ -40,10 +40,9 @@ namespace CommonRegister.Helpers
             {
                 try
                 {
-                    FeedBackView pView = new FeedBackView(culture, pid, info);
-                    pView.DataContext = MainViewModel.Instance;
+                    FeedBackView window = new FeedBackView(culture, pid, info);
+                    window.DataContext = MainViewModel.Instance;
                     MainViewModel.Instance.CurrentLanguage = culture;
-                    FeedBackView window = (FeedBackView)pView;
                     MainViewModel.Instance.InitImages();
                     if (culture.TwoLetterISOLanguageName == "ar")
                     {

@@ -274,8 +274,7 @@ namespace CommonRegister.Helpers
                 {
                     CommonUrlAction.OnGACollect(GaCategory.系统.ToString(), EnumGAActionSucc.WEB_BROWSER_ERROR.ToString(), "");
                 }
-                var accountSysUrl = url;
-                CommonUrlAction.OnOpenBrowser(accountSysUrl);
+                CommonUrlAction.OnOpenBrowser(url);
             }
         }
 
@@ -394,12 +393,7 @@ namespace CommonRegister.Helpers
         {
             try
             {
-                var win = CurrentRegisterWin;
-                if (win == null)
-                {
-                    return;
-                }
-                win.Close();
+                CurrentRegisterWin?.Close();
             }
             catch
             { }

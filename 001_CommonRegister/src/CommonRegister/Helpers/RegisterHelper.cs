@@ -192,7 +192,6 @@ namespace CommonRegister.Helpers
         try
         {
           OldRegisterWindow win = new OldRegisterWindow();
-          Window registerWin = win;
           win.DataContext = MainViewModel.Instance;
           MainViewModel.Instance.RgState = state;
           MainViewModel.Instance.InitImages();
@@ -201,15 +200,15 @@ namespace CommonRegister.Helpers
 
           if (culture.TwoLetterISOLanguageName == "ar")
           {
-            registerWin.FlowDirection = System.Windows.FlowDirection.RightToLeft;
+            win.FlowDirection = System.Windows.FlowDirection.RightToLeft;
           }
           if (owner != null)
           {
-            registerWin.Owner = owner;
+            win.Owner = owner;
           }
 
           //Close until invoked by register successed message
-          _registerWindow = registerWin;
+          _registerWindow = win;
           win.ShowDialog();
         }
         catch (Exception)

@@ -1,6 +1,5 @@
 using CommonRegister.HelpersInternal;
 using CommonRegister.Models.HttpJsons;
-using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 
@@ -18,11 +17,9 @@ namespace CommonRegister.Helpers
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void WriteLogonInfoToRegedit(LogonResponseData data, string keypath)
         {
-            string info = default(String);
-
             if (data != null)
             {
-                info = ConvertHelper.EncryptObject(data);
+                string info = ConvertHelper.EncryptObject(data);
                 
                 RegEditHelper.SetRegistryData(keypath, RegEditHelper.ReginfoKey, info, "");
             }

@@ -66,8 +66,7 @@ namespace CommonRegister.HelpersInternal
         {
             try
             {
-                Task<string> post = client.GetStringAsync(url);
-                return post.Result;
+                return client.GetStringAsync(url).Result;
             }
             catch (Exception)
             {

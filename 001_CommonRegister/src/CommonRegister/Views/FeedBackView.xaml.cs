@@ -102,12 +102,11 @@ namespace CommonRegister.Views
                 var emailText = emailTbox.Text;
                 var ischeckLog = logsCheckBox.IsChecked.Value;
 
-                FeedbackDialogMessageBox dialogMessageBox = null;                                               
                 //禁用按钮
                 btn_Submit.IsEnabled = false;
 
                 //打开遮罩层
-                dialogMessageBox = new FeedbackDialogMessageBox(CommonRegister.HelpersInternal.FeedBackState.IsSending);
+                FeedbackDialogMessageBox dialogMessageBox = new FeedbackDialogMessageBox(CommonRegister.HelpersInternal.FeedBackState.IsSending);
                 dialogMessageBox.DataContext = MainViewModel.Instance;
 
                 if (_language.TwoLetterISOLanguageName == RightToLeftLanguage)

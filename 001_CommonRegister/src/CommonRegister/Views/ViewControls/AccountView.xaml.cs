@@ -74,7 +74,6 @@ namespace CommonRegister.Views.ViewControls
         {
             CommonUrlAction.OnGACollect("AccountUserInfoView", "BuyProduct", "");
             CommonUrlAction.OnOfficalBuyProduct(EnumBuyType.AccountCenter);
-            return;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -68,23 +68,13 @@ namespace CommonRegister.Views.ViewControls
         protected void TextBlock_Buy_MouseDown(object sender, MouseButtonEventArgs e)
         {
             CommonUrlAction.OnOfficalBuyProduct(EnumBuyType.WebBrowser);
-            var action = ActionGABuy;
-            if (action == null)
-            {
-                return;
-            }
-            action();
+            ActionGABuy?.Invoke();
         }
 
         protected void TextBlock_Support_MouseDown(object sender, MouseButtonEventArgs e)
         {
             CommonUrlAction.OnSupport();
-            var action = ActionGASupport;
-            if (action == null)
-            {
-                return;
-            }
-            action();
+            ActionGASupport?.Invoke();
         }
         #endregion
 

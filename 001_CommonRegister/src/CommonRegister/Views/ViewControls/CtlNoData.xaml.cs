@@ -11,12 +11,7 @@ namespace CommonRegister.Views.ViewControls
 
         private void Button_Click(object sender, System.Windows.RoutedEventArgs e)
         {
-            System.Action refresh = ActionRefresh;
-            if (refresh == null)
-            {
-                return;
-            }
-            refresh();
+            ActionRefresh?.Invoke();
         }
     }
 }

@@ -178,11 +178,7 @@ namespace CommonRegister.Views.ViewControls
                 }
 
                 CloseParentWindow();
-                var action = ResourceDictionaryHelper.LogonSuccessAction;
-                if (action != null)
-                {
-                    action();
-                }
+                ResourceDictionaryHelper.LogonSuccessAction?.Invoke();
             }
 
             #endregion

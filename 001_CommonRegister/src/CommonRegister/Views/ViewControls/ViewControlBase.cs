@@ -114,7 +114,7 @@ namespace CommonRegister.Views.ViewControls
                     }
                     else
                     {
-                        ViewHelper.SetFlowDirection(this, FlowDirection.LeftToRight); ;
+                        ViewHelper.SetFlowDirection(this, FlowDirection.LeftToRight);
                     }
                 }
                 catch (Exception ex)
