@@ -18,15 +18,15 @@ namespace CommonRegister.Converters
             }
 
 
-            if (Enum.TryParse<RegisterState>(value.ToString(), out RegisterState at) == false)
+            if (Enum.TryParse<RegisterState>(value.ToString(), out RegisterState state) == false)
             {
                 return Visibility.Collapsed;
             }
 
-            RegisterState atRequest = RegisterState.None;
-            if (Enum.TryParse<RegisterState>(parameter.ToString(), out atRequest) == true)
+            RegisterState requestedState = RegisterState.None;
+            if (Enum.TryParse<RegisterState>(parameter.ToString(), out requestedState) == true)
             {
-                if (atRequest == at)
+                if (requestedState == state)
                 {
                     return Visibility.Visible;
                 }

@@ -72,9 +72,9 @@ namespace CommonRegister.Helpers
 
         #region OfficalAction
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void OnOfficalBuyProduct(EnumBuyType isOpenBrowser)
+        internal static void OnOfficalBuyProduct(EnumBuyType buyType)
         {
-            TryInvoke(() => BuyProductAction?.Invoke(isOpenBrowser));
+            TryInvoke(() => BuyProductAction?.Invoke(buyType));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -83,14 +83,14 @@ namespace CommonRegister.Helpers
         {
             try
             {
-                string ex = exception.Message;
+                string message = exception.Message;
 
-                if (_lastException == ex)
+                if (_lastException == message)
                 {
                     if (DateTime.Now < lastExceptionTime.AddMinutes(1) && !IsLogTest)
                         return;
                 }
-                _lastException = ex;
+                _lastException = message;
                 lastExceptionTime = DateTime.Now;
 
                 _logger?.Error("异常日志：" + format, exception);

@@ -251,8 +251,8 @@ namespace CommonRegister.Helpers
                 //如果上面没有成功打开，直接在浏览器打开
                 try
                 {
-                    using var textquerymanagementobj = new ManagementClass("Win32_Processor");
-                    using var instances = textquerymanagementobj.GetInstances();
+                    using var processorClass = new ManagementClass("Win32_Processor");
+                    using var instances = processorClass.GetInstances();
                     var cpuInfo = string.Empty;
                     foreach (var processor in instances)
                     {
@@ -293,14 +293,14 @@ namespace CommonRegister.Helpers
             var path = Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "Config/translatorStrings.ini");
             if (File.Exists(path))
             {
-                var arrayname = File.ReadAllLines(path, Encoding.UTF8);
-                string str1 = "";
+                var lines = File.ReadAllLines(path, Encoding.UTF8);
+                string parameter = "";
 
-                for (int i = 0; i < arrayname.Length; i++)
+                for (int i = 0; i < lines.Length; i++)
                 {
-                    var fullname = arrayname[i];
-                    var beg = fullname.LastIndexOf("=");
-                    var end = fullname.LastIndexOf(@"/");
+                    var line = lines[i];
+                    var beg = line.LastIndexOf("=");
+                    var end = line.LastIndexOf(@"/");
 
                     if (beg == -1)
                     {
@@ -314,18 +314,18 @@ namespace CommonRegister.Helpers
                     {
                         continue;
                     }
-                    str1 = fullname.Substring(beg + 1, end - beg - 1);
-                    if (string.IsNullOrWhiteSpace(str1))
+                    parameter = line.Substring(beg + 1, end - beg - 1);
+                    if (string.IsNullOrWhiteSpace(parameter))
                     {
                         continue;
                     }
                     if (url.IndexOf("?") == -1)
                     {
-                        url = url + "?" + str1;
+                        url = url + "?" + parameter;
                     }
                     else
                     {
-                        url = url + "&" + str1;
+                        url = url + "&" + parameter;
                     }
                     break;
                 }

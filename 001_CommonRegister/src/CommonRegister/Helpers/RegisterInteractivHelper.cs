@@ -56,7 +56,7 @@ namespace CommonRegister.Helpers
         #region 左键登陆流程
 
         //左键开始登陆
-        protected void FunStarted(EnumCommonRegisterOperateType type,VMArg<object,bool> args, ViewDataBase database)
+        protected void FunStarted(EnumCommonRegisterOperateType type,VMArg<object,bool> args, ViewDataBase viewData)
         {
           
         }
@@ -158,7 +158,7 @@ namespace CommonRegister.Helpers
         #endregion 左键登陆流程
 
         //保留
-        protected void FunResult(EnumResultType type, ViewDataBase database)
+        protected void FunResult(EnumResultType type, ViewDataBase viewData)
         {
         }
 

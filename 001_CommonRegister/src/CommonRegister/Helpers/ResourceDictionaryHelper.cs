@@ -172,10 +172,10 @@ namespace CommonRegister.Helpers
             ResourceDictionary localResource = new ResourceDictionary();
             localResource.Source = new Uri(string.Format("/CommonRegister;component/Resources/String{0}.xaml", GetCurrentLangugeFlag()), UriKind.Relative);
 
-            IDictionaryEnumerator result = localResource.GetEnumerator();
-            while (result.MoveNext())
+            IDictionaryEnumerator enumerator = localResource.GetEnumerator();
+            while (enumerator.MoveNext())
             {
-                object obj = result.Current;
+                object obj = enumerator.Current;
                 try
                 {
                     if (obj is DictionaryEntry)
@@ -311,7 +311,7 @@ namespace CommonRegister.Helpers
 
         private static void DesignColorOrFont()
         {
-            double fontSize;
+            double titleHeight;
             try
             {
                 RegisterData data = null;
@@ -348,9 +348,9 @@ namespace CommonRegister.Helpers
 
                     SetResource("TitleBackgroundBrush", GetColorBrush(brushConverter, data.TitleBackColor, "#456afd"));
                     SetResource("TextBrush", GetColorBrush(brushConverter, data.TextForeColor));
-                    if (double.TryParse(data.TitleHeightPx, out fontSize))
+                    if (double.TryParse(data.TitleHeightPx, out titleHeight))
                     {
-                        SetResource("TitleHeight", fontSize);
+                        SetResource("TitleHeight", titleHeight);
                     }
                     else
                     {

@@ -46,21 +46,21 @@ namespace CommonRegister.HelpersInternal
 
         public static string GetRegistryData(string path, string name)
         {
-            string v = string.Empty;
+            string data = string.Empty;
             try
             {
                 var openPath = MyLocalMachine.OpenSubKey(path);
                 if (openPath != null)
                 {
-                    v = openPath.GetValue(name).ToString();
-                    LogHelper.WriteLog("name:" + name + "data:" + v);
+                    data = openPath.GetValue(name).ToString();
+                    LogHelper.WriteLog("name:" + name + "data:" + data);
                 }
             }
             catch (Exception e)
             {
                 LogHelper.WriteExceptionLog(RegEditHelper.ReginfoKey, e);
             }
-            return v;
+            return data;
         }
 
         public static string[] GetRegistryDevices(string path, string subkey, bool isCrypto = true)

@@ -42,26 +42,26 @@ namespace CommonRegister.ViewModels {
         /// 操作开始
         /// </summary>
         /// <returns>0，操作成功；其他，失败，参考<see cref="ResultCode"/>中的定义</returns>
-        protected int OnVMProcessStarted(EnumCommonRegisterOperateType obj, object arg = null) {
-            ViewData.CurrentOperate = obj;
-            LogHelper.WriteLog($"{obj}（During）--{GetType()}");
+        protected int OnVMProcessStarted(EnumCommonRegisterOperateType operateType, object arg = null) {
+            ViewData.CurrentOperate = operateType;
+            LogHelper.WriteLog($"{operateType}（During）--{GetType()}");
             var argObj = new VMArg<object, bool> (arg)
             {
                 ReturnObj = true
             };
-            VMActionProcessStartedWithArg?.Invoke(obj,argObj, ViewData);
+            VMActionProcessStartedWithArg?.Invoke(operateType,argObj, ViewData);
             return argObj.ReturnObj ? 0 : 200005;
         }
 
         /// <summary>
         /// 操作结束
         /// </summary>
-        /// <param name="obj">操作类型</param>
+        /// <param name="operateType">操作类型</param>
         /// <param name="res">操作结果</param>
-        protected void OnVMProcessComplete(EnumCommonRegisterOperateType obj, int res) {
+        protected void OnVMProcessComplete(EnumCommonRegisterOperateType operateType, int res) {
             ViewData.ResultValue = res;
-            LogHelper.WriteLog($"{obj}（After）--{res}--{ViewData.ResultType}--{GetType()}");
-            VMActionProcessEnded?.Invoke(obj, ViewData);
+            LogHelper.WriteLog($"{operateType}（After）--{res}--{ViewData.ResultType}--{GetType()}");
+            VMActionProcessEnded?.Invoke(operateType, ViewData);
         }
         /// <summary>
         /// 返回结果

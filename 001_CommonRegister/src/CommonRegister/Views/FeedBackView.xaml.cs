@@ -120,7 +120,7 @@ namespace CommonRegister.Views
                 Task.Factory.StartNew(() =>
                  {                         
                      System.Threading.Thread.Sleep(100);
-                     bool isresult = false;
+                     bool isSent = false;
 
                      try
                      {
@@ -143,11 +143,11 @@ namespace CommonRegister.Views
                              //复制文件
                              if (imgNameFileList.Count > 0)
                              {
-                                 int image_inde = 1;
+                                 int imageIndex = 1;
                                  foreach (string imgarea in imgNameFileList)
                                  {
-                                     File.Copy(imgarea, string.Format(@"{0}\截图{1}{2}", logcutPath, image_inde, Path.GetExtension(imgarea)), true);
-                                     image_inde++;
+                                     File.Copy(imgarea, string.Format(@"{0}\截图{1}{2}", logcutPath, imageIndex, Path.GetExtension(imgarea)), true);
+                                     imageIndex++;
                                  }
                              }
                              FeedBackCreateZipFile(logcutPath, sourcePath);
@@ -160,11 +160,11 @@ namespace CommonRegister.Views
                              directoryInfo.CreateSubdirectory("logCut");
 
                              //复制文件
-                             int image_inde = 1;
+                             int imageIndex = 1;
                              foreach (string imgarea in imgNameFileList)
                              {
-                                 File.Copy(imgarea, string.Format(@"{0}\截图{1}{2}", logcutPath, image_inde, Path.GetExtension(imgarea)), true);
-                                 image_inde++;
+                                 File.Copy(imgarea, string.Format(@"{0}\截图{1}{2}", logcutPath, imageIndex, Path.GetExtension(imgarea)), true);
+                                 imageIndex++;
                              }
 
                              FeedBackCreateZipFile(logcutPath, sourcePath);
@@ -177,7 +177,7 @@ namespace CommonRegister.Views
                          }
 
 
-                         isresult = DllWrapper.FeedBack.FeedBack.SendMail(this._pid, emailText, contentext, fileZipPath);
+                         isSent = DllWrapper.FeedBack.FeedBack.SendMail(this._pid, emailText, contentext, fileZipPath);
                          return;
                      }
                      catch (Exception ex)
@@ -190,7 +190,7 @@ namespace CommonRegister.Views
                          {
                              try
                              {
-                                 if (isresult)
+                                 if (isSent)
                                  {
                                      this.Hide();
                                      dialogMessageBox.FeedBackMessageBox(FeedBackState.SendSuccess);
@@ -296,13 +296,13 @@ namespace CommonRegister.Views
         /// </summary>
         private void AddImg_Click(object sender, RoutedEventArgs e)
         {
-            OpenFileDialog openFileDialog1 = new OpenFileDialog();
-            openFileDialog1.Multiselect = false;
-            openFileDialog1.Filter = ("Image File(*.png,*.jpg,*.jpeg)|*.png;*.jpg;*.jpeg");
+            OpenFileDialog openFileDialog = new OpenFileDialog();
+            openFileDialog.Multiselect = false;
+            openFileDialog.Filter = ("Image File(*.png,*.jpg,*.jpeg)|*.png;*.jpg;*.jpeg");
 
-            if (openFileDialog1.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+            if (openFileDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
-                string fileAddr = openFileDialog1.FileName;
+                string fileAddr = openFileDialog.FileName;
 
                 if (!imgNameFileList.Contains(fileAddr))
                 {

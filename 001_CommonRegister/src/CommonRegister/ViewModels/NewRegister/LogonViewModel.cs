@@ -342,13 +342,13 @@ namespace CommonRegister.ViewModels.NewRegister
             {
                 try
                 {
-                    var tphone = data.email;
-                    if (string.IsNullOrWhiteSpace(tphone))
+                    var account = data.email;
+                    if (string.IsNullOrWhiteSpace(account))
                     {
-                        tphone = data.phone;
+                        account = data.phone;
                     }
-                    tphone = tphone.Split('@')[0];
-                    ViewData.Account = tphone.Length >= 3 ? tphone.Substring(0, 3) : tphone;
+                    account = account.Split('@')[0];
+                    ViewData.Account = account.Length >= 3 ? account.Substring(0, 3) : account;
                     CommonRegister.Models.HttpJsons.LogonAuthData logonAuthData = data.auth;
                     if (logonAuthData.total_devices == -1)
                     {

@@ -54,15 +54,15 @@ namespace CommonRegister.Views.ViewControls
                 return;
             }
             ctlNoData.Visibility = Visibility.Collapsed;
-            ProductOrderInfo[] account = vm.ViewData.OrdersData;
-            if (account == null || account.Length == 0)
+            ProductOrderInfo[] orders = vm.ViewData.OrdersData;
+            if (orders == null || orders.Length == 0)
             {
                 LogHelper.WriteLog("对象为空");
                 ic.ItemsSource = null;
                 return;
             }
             
-            ic.ItemsSource = account;
+            ic.ItemsSource = orders;
         }
     }
 }

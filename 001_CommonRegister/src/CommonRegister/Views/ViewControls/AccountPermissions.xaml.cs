@@ -51,18 +51,18 @@ namespace CommonRegister.Views.ViewControls
         void LoadData()
         {
             ctlNoData.Visibility = vm.ViewData.ResultValue != 0 ? Visibility.Visible : Visibility.Collapsed;
-            ProductPermission[] account = vm.ViewData.PermissionsData;
-            if (account == null)
+            ProductPermission[] permissions = vm.ViewData.PermissionsData;
+            if (permissions == null)
             {
                 ic.ItemsSource = null;
                 return;
             }
-            if (account.Length == 0)
+            if (permissions.Length == 0)
             {
                 ic.ItemsSource = null;
                 return;
             }
-            ic.ItemsSource = account;
+            ic.ItemsSource = permissions;
         }
 
         private void Button_BuyAgain_Click(object sender, RoutedEventArgs e)

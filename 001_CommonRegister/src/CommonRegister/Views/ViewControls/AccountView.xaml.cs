@@ -51,15 +51,15 @@ namespace CommonRegister.Views.ViewControls
         {
             NewRegisterBuyHelper.LogonViewModel.FormatInfos();
 
-            string userInfo = NewRegisterBuyHelper.UserInfo.access_token;
+            string token = NewRegisterBuyHelper.UserInfo.access_token;
             CommonUrlAction.OnGACollect("AccountUserInfoView", "GetAccountAuth", "");
-            NewRegisterBuyHelper.LogonViewModel.GetAuth(userInfo);
+            NewRegisterBuyHelper.LogonViewModel.GetAuth(token);
             CommonUrlAction.OnGACollect("AccountOrdersView", "GetAccountOrders", "");
 
             AccountInfoViewModel accountInfoViewModel = NewRegisterBuyHelper.AccountInfoViewModel;
-            accountInfoViewModel.GetAccountOrders(userInfo);
+            accountInfoViewModel.GetAccountOrders(token);
             CommonUrlAction.OnGACollect("AccountPermissionsView", "GetAccountPermissions", "");
-            accountInfoViewModel.GetAccountPermissions(userInfo);
+            accountInfoViewModel.GetAccountPermissions(token);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -223,14 +223,14 @@ namespace CommonRegister.Views.ViewControls
             }));
         }
 
-        private void VMResult(EnumResultType resultType, ViewDataBase arg2)
+        private void VMResult(EnumResultType resultType, ViewDataBase viewData)
         {
             this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Normal, new Action(() =>
             {
                 try
                 {
-                    LogHelper.WriteLog(string.Format(@"VM Result:{0},{1},{2}", arg2.CurrentOperate, resultType, this.GetType()));
-                    this.OnViewShowResult(resultType, arg2);
+                    LogHelper.WriteLog(string.Format(@"VM Result:{0},{1},{2}", viewData.CurrentOperate, resultType, this.GetType()));
+                    this.OnViewShowResult(resultType, viewData);
                 }
                 catch (Exception ex)
                 {
