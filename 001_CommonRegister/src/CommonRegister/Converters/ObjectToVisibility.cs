@@ -26,11 +26,11 @@ namespace CommonRegister.Converters
                     return Visibility.Visible;
                 }
 
-                var str = parameter.ToString().Split('|');
+                var options = parameter.ToString().Split('|');
 
                 var bFind = false;
 
-                foreach (var one in str)
+                foreach (var one in options)
                 {
                     if (sValue.Equals(one, StringComparison.CurrentCultureIgnoreCase))
                     {

@@ -33,7 +33,7 @@ namespace CommonRegister.Helpers
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void Grid_Loaded(object sender, SizeChangedEventArgs e)
+		private void Grid_SizeChanged(object sender, SizeChangedEventArgs e)
 		{
 			FrameworkElement element = sender as FrameworkElement;
 			ViewHelper.ClipCircle(element);

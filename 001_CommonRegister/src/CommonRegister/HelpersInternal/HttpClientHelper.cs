@@ -83,7 +83,7 @@ namespace CommonRegister.HelpersInternal
                 {
                     request.Headers.ExpectContinue = false;
                     request.Method = HttpMethod.Get;
-                    Task<HttpResponseMessage> post;
+                    Task<HttpResponseMessage> sendTask;
 
                     if (headers != null && headers.Count > 0)
                     {
@@ -93,12 +93,12 @@ namespace CommonRegister.HelpersInternal
                         }
                     }
 
-                    post = client.SendAsync(request, HttpCompletionOption.ResponseHeadersRead);
-                    post.Wait();
-                    using var response = post.Result;
-                    if (post.Result.IsSuccessStatusCode)
+                    sendTask = client.SendAsync(request, HttpCompletionOption.ResponseHeadersRead);
+                    sendTask.Wait();
+                    using var response = sendTask.Result;
+                    if (sendTask.Result.IsSuccessStatusCode)
                     {
-                        return post.Result.Content.ReadAsStringAsync().Result;
+                        return sendTask.Result.Content.ReadAsStringAsync().Result;
                     }
                     return string.Empty;
                 }
