@@ -113,9 +113,9 @@ namespace CommonRegister.Helpers
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void OnRegisterStateChanged(RegisterResult r, RegisterInfoModel rim = null)
+        internal static void OnRegisterStateChanged(RegisterResult result, RegisterInfoModel infoModel = null)
         {
-            TryInvoke(() => RegisterStateChangedAction?.Invoke(r, rim));
+            TryInvoke(() => RegisterStateChangedAction?.Invoke(result, infoModel));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
