@@ -27,11 +27,9 @@ namespace CommonRegister.Views {
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal FeedbackDialogMessageBox(CommonRegister.HelpersInternal.FeedBackState feedBackState) { 
-            #pragma warning disable 436
             this.InitializeComponent();
             this.FeedBackMessageBox(feedBackState);
             CommonRegister.Helpers.ResourceDictionaryHelper.SetFontFamilyForWindow(this);
-            #pragma warning restore 436
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal void FeedBackMessageBox(CommonRegister.HelpersInternal.FeedBackState feedBackState) {
@@ -57,23 +55,17 @@ namespace CommonRegister.Views {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void TitleBarGrid_MouseDown(object sender, System.Windows.Input.MouseButtonEventArgs e) {
             try {
-                #pragma warning disable 436
                 this.DragMove();
-                #pragma warning restore 436
             } catch {
             }
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void Btn_close_Click(object sender, System.Windows.RoutedEventArgs e) {
-            #pragma warning disable 436
             this.Close();
-            #pragma warning restore 436
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void Window_Loaded(object sender, System.Windows.RoutedEventArgs e) {
-            #pragma warning disable 436
             this.DataContext = CommonRegister.ViewModels.MainViewModel.Instance;
-            #pragma warning restore 436
         }
     }
 }
