@@ -96,9 +96,9 @@ namespace CommonRegister.HelpersInternal
                     sendTask = client.SendAsync(request, HttpCompletionOption.ResponseHeadersRead);
                     sendTask.Wait();
                     using var response = sendTask.Result;
-                    if (sendTask.Result.IsSuccessStatusCode)
+                    if (response.IsSuccessStatusCode)
                     {
-                        return sendTask.Result.Content.ReadAsStringAsync().Result;
+                        return response.Content.ReadAsStringAsync().Result;
                     }
                     return string.Empty;
                 }
